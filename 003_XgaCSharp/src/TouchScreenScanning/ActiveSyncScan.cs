@@ -1,0 +1,68 @@
+using System.IO;
+using System.Collections.Generic;
+using SSiCERAL;
+using SSiCERAL.ActiveSync;
+
+namespace XgaCSharp.TouchScreenScanning
+{
+    /// <summary>
+    /// Reads the device-info file from an attached touchscreen device over mobile device sync.
+    /// </summary>
+    public class ActiveSyncScan
+    {
+        private const string DeviceInfoLocation = "Storage Card\\RCMdeviceInfo.txt";
+
+        private RAPI rapi;
+
+        public ActiveSyncScan()
+        {
+            rapi = StaticRapi.GetInstance();
+        }
+
+        public List<TouchscreenInfo> ScanDevices()
+        {
+            List<TouchscreenInfo> result = new List<TouchscreenInfo>();
+            // A fresh temp file receives the device copy. It is parsed even when the device had no
+            // info file to copy.
+            string localFile = Path.GetTempFileName();
+
+            try
+            {
+                if (rapi.DevicePresent)
+                {
+                    // Connects with an unlimited wait. The device is disconnected again before
+                    // parsing starts, so the scan leaves no open connection.
+                    rapi.Connect(true, -1);
+
+                    if (rapi.DeviceFileExists(DeviceInfoLocation))
+                    {
+                        rapi.CopyFileFromDevice(localFile, DeviceInfoLocation, true);
+                    }
+                    rapi.Disconnect();
+                }
+                else
+                {
+                    return result;
+                }
+            }
+            catch
+            {
+                return result; // device not present
+            }
+
+            // At most one device is scanned, so the result holds either zero or one entry.
+            TouchscreenInfo scanResults = ReadFile(localFile);
+
+            result.Add(scanResults);
+
+            return result;
+        }
+
+        private TouchscreenInfo ReadFile(string localFileName)
+        {
+            string fileContents = SerializationHelper.ReadAllText(localFileName);
+            TouchscreenInfo readInfo = (TouchscreenInfo)SerializationHelper.DeSerialize(typeof(TouchscreenInfo), fileContents);
+            return readInfo;
+        }
+    }
+}

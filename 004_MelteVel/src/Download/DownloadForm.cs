@@ -1,0 +1,10 @@
+namespace MelteVel.Download
+{
+    interface DownloadForm
+    {
+        /// <summary>
+        /// True once the download has completed.
+        /// </summary>
+        bool DownloadFinished { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace MelteVel.TouchScreenBELLATIXSetup.OperatorNames
+{
+    /// <summary>
+    /// Opens the operator list view and its add and update dialogs.
+    /// </summary>
+    interface IOperatorLoader
+    {
+        void LoadOperatorView();
+        void LoadAddOperatorView();
+        void LoadUpdateOperatorView(string selectedEquipmentTypeName);
+    }
+}
