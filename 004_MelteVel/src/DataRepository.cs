@@ -140,8 +140,8 @@ namespace MelteVel
         
             // Both paths are the instrument folder plus "log" and the start year, so a span that
             // crosses into a new year still reads from the start year's folder.
-            string logPath = System.IO.Path.Combine(_instrument.Folder, "log" + StartTime.Year.ToString()) + "\\";
-            string compressedPath = System.IO.Path.Combine(_instrument.Folder , "log" + StartTime.Year.ToString()) + "\\";
+            string logPath = System.IO.Path.Combine(_instrument.Folder, "log" + StartTime.Year.ToString()) + System.IO.Path.DirectorySeparatorChar;
+            string compressedPath = System.IO.Path.Combine(_instrument.Folder , "log" + StartTime.Year.ToString()) + System.IO.Path.DirectorySeparatorChar;
 
             WindowsFormsApplicationBase appBase = new WindowsFormsApplicationBase();
 

@@ -93,7 +93,7 @@ namespace MelteVel {
             bqry[0] = 0;
             byte[] rBuff = new byte[255];
             int Port = 9999;
-            string BroadcastIP = "255.255.255.255";
+            string BroadcastIP = System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255";
             Socket socket = null;
             IPEndPoint EP;
             bool rDone;
@@ -136,7 +136,7 @@ namespace MelteVel {
                         SocketOptionName.ReceiveTimeout, totalTime);
                     socket.SetSocketOption(SocketOptionLevel.Socket,
                         SocketOptionName.SendTimeout, totalTime);
-                    // The query is sent to EP, which still holds the all-hosts broadcast address.
+                    // The query is sent to EP, which still holds the address set before the loop.
                     retstat = socket.SendTo(bqry, 0, bqry.Length, SocketFlags.None, EP);
                     if ((retstat > 0))
                     {

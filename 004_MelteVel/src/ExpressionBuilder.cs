@@ -21,12 +21,12 @@ namespace MelteVel
         private double _scale_max = 100.0;
 
 
-        public ExpressionBuilder(SSiAnalogRangeType range)
+        public ExpressionBuilder(BrasaTecAnalogRangeType range)
         {
             this.SetMinMax(range);
         }
 
-        public ExpressionBuilder(SSiAnalogRangeType range, double ScaleMin, double ScaleMax)
+        public ExpressionBuilder(BrasaTecAnalogRangeType range, double ScaleMin, double ScaleMax)
         {
             this.SetMinMax(range);
             // Scale bounds are set after SetMinMax because SetMinMax only touches the range
@@ -75,46 +75,46 @@ namespace MelteVel
         /// Sets the minimum and maximum properties to match the range chosen by the user
         /// </summary>
         /// <param name="range"></param>
-        private void SetMinMax(SSiAnalogRangeType range)
+        private void SetMinMax(BrasaTecAnalogRangeType range)
         {
-            if (range == SSiAnalogRangeType.i1_28V)
+            if (range == BrasaTecAnalogRangeType.i1_28V)
             {
                 this._range_min = 0;
                 this._range_max = 12800;
             }
-            else if (range == SSiAnalogRangeType.i160mV)
+            else if (range == BrasaTecAnalogRangeType.i160mV)
             {
                 this._range_min = 0;
                 this._range_max = 16000;
             }
-            else if (range == SSiAnalogRangeType.i2_56V)
+            else if (range == BrasaTecAnalogRangeType.i2_56V)
             {
                 this._range_min = 0;
                 this._range_max = 25600;
             }
-            else if (range == SSiAnalogRangeType.i20mV)
+            else if (range == BrasaTecAnalogRangeType.i20mV)
             {
                 this._range_min = 0;
                 this._range_max = 20000;
             }
-            else if (range == SSiAnalogRangeType.i4_20mA_124)
+            else if (range == BrasaTecAnalogRangeType.i4_20mA_124)
             {
                 // Both 4-20mA ranges share the same raw bounds, so the expression starts by
                 // subtracting the 4000 offset.
                 this._range_min = 4000;
                 this._range_max = 20000;
             }
-            else if (range == SSiAnalogRangeType.i4_20mA_62)
+            else if (range == BrasaTecAnalogRangeType.i4_20mA_62)
             {
                 this._range_min = 4000;
                 this._range_max = 20000;
             }
-            else if (range == SSiAnalogRangeType.i40mV)
+            else if (range == BrasaTecAnalogRangeType.i40mV)
             {
                 this._range_min = 0;
                 this._range_max = 4000;
             }
-            else if (range == SSiAnalogRangeType.i80mV)
+            else if (range == BrasaTecAnalogRangeType.i80mV)
             {
                 this._range_min = 0;
                 this._range_max = 8000;

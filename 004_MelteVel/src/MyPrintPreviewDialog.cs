@@ -21,10 +21,25 @@ namespace MelteVel
             //get the button we need from PrintPreviewDialog
             Type t = typeof(PrintPreviewDialog);
             // The toolstrip and print button are private fields of PrintPreviewDialog, so they are
-            // looked up by name; if a field is not found, GetField returns null and the
-            // constructor throws.
+            // looked up by name. Mono's dialog has neither: its ToolBar's Print button (tag 0)
+            // does nothing, so that button is given the same handling, after putting back the
+            // plain print controller that Mono's preview leaves replaced by its own.
             FieldInfo toolStripField = t.GetField("toolStrip1",BindingFlags.Instance | BindingFlags.NonPublic);
             FieldInfo printButtonField = t.GetField("printToolStripButton",BindingFlags.Instance | BindingFlags.NonPublic);
+            if (toolStripField == null || printButtonField == null)
+            {
+                foreach (Control c in Controls)
+                    if (c is ToolBar)
+                        ((ToolBar)c).ButtonClick += (s, e) =>
+                        {
+                            if (Equals(e.Button.Tag, 0))
+                            {
+                                Document.PrintController = new System.Drawing.Printing.StandardPrintController();
+                                PrintWithDialog();
+                            }
+                        };
+                return;
+            }
             ToolStrip toolStrip = (ToolStrip)toolStripField.GetValue(this);
             ToolStripButton orgPrintButton = (ToolStripButton)printButtonField.GetValue(this);
 
@@ -66,17 +81,22 @@ namespace MelteVel
             if (ReferenceEquals(eventargs.ClickedItem, myPrintButton))
             {
                 //The ToolBar's ButtonClick event has occurred for the Print button.
-                PrintDialog dialog1 = new PrintDialog();
-
-                // The dialog edits the document's own printer settings, so the Print call below
-                // uses the chosen printer.
-                dialog1.Document = Document;
-                if (dialog1.ShowDialog() == DialogResult.OK)
-                {
-                    Document.Print();
-                }
+                PrintWithDialog();
             }
 
+        }
+
+        private void PrintWithDialog()
+        {
+            PrintDialog dialog1 = new PrintDialog();
+
+            // The dialog edits the document's own printer settings, so the Print call below
+            // uses the chosen printer.
+            dialog1.Document = Document;
+            if (dialog1.ShowDialog() == DialogResult.OK)
+            {
+                Document.Print();
+            }
         }
 
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using XGA;
+using static MelteVel.XGA;
 using DraroNix;
 
 namespace MelteVel

@@ -1,7 +1,4 @@
 using System;
-using SSIScreenMath;
-using SSIScreenMath.Calibration;
-using MelteVel.Helpers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DataRepository;
+using static MelteVel.DataRepository;
 
 namespace MelteVel
 {

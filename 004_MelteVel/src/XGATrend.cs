@@ -179,11 +179,11 @@ namespace MelteVel
 
         public string GetValue(int dataIndex)
         {
-            // The index is clamped into 0..DataCount-1, e.g. 500 with DataCount 100 reads sample
-            // 99. If DataCount is 0 the clamp lands on 0.
-            if (dataIndex >= DataRepository.DataCount)
+            // The index is clamped into 0..DataCount, the readings DataRepository holds, e.g. 500
+            // with DataCount 100 reads sample 100.
+            if (dataIndex > DataRepository.DataCount)
             {
-                dataIndex = DataRepository.DataCount - 1;
+                dataIndex = DataRepository.DataCount;
             }
             if (dataIndex < 0)
             {

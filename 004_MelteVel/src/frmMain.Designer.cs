@@ -415,7 +415,7 @@ namespace MelteVel
 			//
 			//chartButtonsImageList
 			//
-			this.chartButtonsImageList.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("chartButtonsImageList.ImageStream");
+			this.chartButtonsImageList.Images.AddStrip((System.Drawing.Image)resources.GetObject("chartButtonsImageList.ImageStrip"));
 			this.chartButtonsImageList.TransparentColor = System.Drawing.Color.Fuchsia;
 			this.chartButtonsImageList.Images.SetKeyName(0, "Webcontrol_ConnectionsZone.bmp");
 			//
@@ -1130,7 +1130,7 @@ namespace MelteVel
 				System.Drawing.Point p = new System.Drawing.Point(SSiZed1.Graph_Cursor.Left, 0);
 				
 				double x, y;
-				SSiZed1.GraphControl.GraphPane.ReverseTransform(p, false, 0, out x, out y);
+				SSiZed1.GraphControl.GraphPane.ReverseTransform(p, false, false, 0, out x, out y);
 				DateTime dt = DateTime.FromOADate(x);
 				
 				lblCursorDate.Text = dt.ToShortDateString() + " " + dt.ToShortTimeString();
@@ -1589,9 +1589,9 @@ namespace MelteVel
 			
 			SSiZed1.GraphControl.GraphPane.GraphObjList.Add(t);
 			
-			ZedGraph.LineObj ln = new ZedGraph.LineObj(Color.Brown, dt.ToOADate(), min, dt.ToOADate(), y, true);
-			ln.Color = Color.Brown;
-			ln.Style = System.Drawing.Drawing2D.DashStyle.Dash;
+			ZedGraph.LineObj ln = new ZedGraph.LineObj(Color.Brown, dt.ToOADate(), min, dt.ToOADate(), y);
+			ln.Line.Color = Color.Brown;
+			ln.Line.Style = System.Drawing.Drawing2D.DashStyle.Dash;
 			SSiZed1.GraphControl.GraphPane.GraphObjList.Add(ln);
 		}
 		
@@ -1666,7 +1666,7 @@ namespace MelteVel
 		public void CheckForSoftwareUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 
-			devX.AutoUpgrade upgrade = devX.AutoUpgrade.Create("http://updates.example/SoftwareUpdates/XGAUpdates/manifest.xml");
+			devX.AutoUpgrade upgrade = devX.AutoUpgrade.Create(System.Configuration.ConfigurationManager.AppSettings["UpdateManifestUrl"] ?? "http://updates.example/SoftwareUpdates/XGAUpdates/manifest.xml");
 			if (upgrade.IsUpgradeAvailable(false)) {
 				if (System.Windows.Forms.MessageBox.Show(DraroNix.Language.Phrase("MAIN", "UPDATE_AVAILABLE"), DraroNix.Language.Phrase("MAIN", "TITLE"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
 					upgrade.IsUpgradeAvailable(true);
@@ -1758,7 +1758,7 @@ namespace MelteVel
 
 		public void btnInstrument_Click(object sender, EventArgs e)
 		{
-			if (GetCurrentInstrument().Model == Instrument.eModel.BELLATIX) {
+			if (GetCurrentInstrument().Model == XGA.XGAModelType.BELLATIX) {
 				BELLATIXSetupMenu.Visible = true;
 			} else if (GetCurrentInstrument().IsTouchscreen) {
 				BELLATIXSetupMenu.Visible = true;
@@ -1818,7 +1818,7 @@ namespace MelteVel
 			}
 			
 			//attempt to parse surveys here if instrument is BELLATIX
-			if (GetCurrentInstrument().Model == Instrument.eModel.BELLATIX && frm.DownloadFinished) {
+			if (GetCurrentInstrument().Model == XGA.XGAModelType.BELLATIX && frm.DownloadFinished) {
 				BELLATIXSurveyParser p = new BELLATIXSurveyParser();
 				if (p.ParseAndSaveNewSurveys(GetCurrentInstrument()) == false) {
 					System.Windows.Forms.MessageBox.Show("Error parsing new surveys");

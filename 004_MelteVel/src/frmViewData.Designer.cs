@@ -76,7 +76,7 @@ namespace MelteVel
 
             dgData.Rows.Clear();
             dgData.Columns.Clear();
-            dgData.Columns.Add("Date & Time", "");
+            dgData.Columns.Add("", "Date & Time");
             dgData.Columns[0].Width = 130;
             foreach (var t in Template.Trends)
             {
@@ -84,7 +84,7 @@ namespace MelteVel
                     dgData.Columns.Add(t.Name, t.Name);
             }
 
-            for (int i = 0; i <= DataRepository.DataCount - 1; i++)
+            for (int i = 0; i <= DataRepository.DataCount; i++)
             {
                 dgData.Rows.Add();
                 var the_date = DataRepository._startTime.AddMinutes(i);

@@ -56,5 +56,14 @@ namespace MelteVel.Tests
             Language.LanguageString = "en";
             Assert.Equal("Hello", Language.Phrase("MAIN", "HELLO"));
         }
+
+        [Fact]
+        public void ShippedFileNamesEveryDefaultTrend()
+        {
+            Assert.True(Language.LoadLanguageFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XGA.lang")));
+            Language.LanguageString = "en";
+            foreach (XGATrend t in TemplateModule.GetDefaultBELLATIXTemplate().Trends)
+                Assert.DoesNotContain("LANGUAGERROR", t.Name + t.Description);
+        }
     }
 }

@@ -1684,6 +1684,29 @@ namespace XgaCSharp.BELLATIXClasses
             SqlCeEngine DBEngine = new SqlCeEngine(this._connectionString);
             DBEngine.CreateDatabase();
 
+            //Lay the touchscreen tables into the new database, one statement per command
+            string schema;
+            using (StreamReader schemaReader = new StreamReader(typeof(PGADAL).Assembly.GetManifestResourceStream("XgaCSharp.BELLATIX3510.sql")))
+            {
+                schema = schemaReader.ReadToEnd();
+            }
+            SqlCeConnection conn = new SqlCeConnection(this._connectionString);
+            try
+            {
+                conn.Open();
+                foreach (string statement in schema.Split(';'))
+                {
+                    if (statement.Trim().Length > 0)
+                    {
+                        new SqlCeCommand(statement, conn).ExecuteNonQuery();
+                    }
+                }
+            }
+            finally
+            {
+                conn.Close();
+            }
+
             return true;
         }
 

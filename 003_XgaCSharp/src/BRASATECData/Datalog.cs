@@ -2,6 +2,7 @@ namespace XgaCSharp.BRASATECData
 {
     using System;
     using System.IO;
+    using XgaCSharp.SSIData;
 
     /// <summary>
     /// Reads minute data from compressed daily files (COMPDT) or, when none exists for a day, from
@@ -130,7 +131,7 @@ namespace XgaCSharp.BRASATECData
                 open_cfile = false;
                 // A compressed file holds a whole day, so it is loaded into memory once per day
                 // and reused for every hour.
-                cdate = Path.Combine(compressPath, sd_file(Convert.ToInt16(day)));
+                cdate = Path.Combine(compressPath, sd_file(Convert.ToInt16(day)).ToLower());
                 for (int h = 0; h < 24; h++)
                 {
                     //Mark every value of the hour as missing
@@ -152,7 +153,7 @@ namespace XgaCSharp.BRASATECData
                     // example 5 becomes "005".
                     if (!(System.IO.File.Exists(cdate)))
                     {
-                        filename = Path.Combine(logPath, "DATALOG" + HourlyFile.HourLetter(h) + "." + ((day % 1000).ToString("000")));
+                        filename = Path.Combine(logPath, ("DATALOG" + HourlyFile.HourLetter(h) + "." + ((day % 1000).ToString("000"))).ToLower());
                         //{ If the file doesn't exist, fill in the data added so far and go to the next day}
                         if (System.IO.File.Exists(filename))
                         {
@@ -836,7 +837,7 @@ namespace XgaCSharp.BRASATECData
                 string cdate;
 
                 open_cfile = false;
-                cdate = Path.Combine(compressPath, sd_file(Convert.ToInt16(day)));
+                cdate = Path.Combine(compressPath, sd_file(Convert.ToInt16(day)).ToLower());
                 for (int h = 0; h < 24; h++)
                 {
                     //Mark every value of the hour as missing
@@ -855,7 +856,7 @@ namespace XgaCSharp.BRASATECData
                     }
                     if (!(System.IO.File.Exists(cdate)))
                     {
-                        filename = Path.Combine(logPath, "DATALOG" + HourlyFile.HourLetter(h) + "." + ((day % 1000).ToString("000")));
+                        filename = Path.Combine(logPath, ("DATALOG" + HourlyFile.HourLetter(h) + "." + ((day % 1000).ToString("000"))).ToLower());
                         //{ If the file doesn't exist, fill in the data added so far and go to the next day}
                         if (System.IO.File.Exists(filename))
                         {

@@ -511,9 +511,9 @@ namespace XgaCSharp.DataTransfers
             { 
                 foreach (string key in downloadDictionary.Keys)
                 {
-                    // The first destination key ending in a "\log" folder marks where the extra
+                    // The first destination key ending in a separator and "log" marks where the extra
                     // database file is placed, in that folder's parent.
-                    index = key.LastIndexOf("\\log");
+                    index = key.LastIndexOf(Path.DirectorySeparatorChar + "log");
                     if (index > 0)
                     {
                         cachePath = key;
@@ -527,12 +527,12 @@ namespace XgaCSharp.DataTransfers
                     {
                         // The database file is fetched from the parent of the first remote log
                         // file, or a fixed card path when that list is empty.
-                        index = downloadDictionary[cachePath][0].LastIndexOf("\\log");
+                        index = downloadDictionary[cachePath][0].LastIndexOf(Path.DirectorySeparatorChar + "log");
                         if(index > 0)
                             cacheFileList.Add(Path.Combine(downloadDictionary[cachePath][0].Substring(0, index), "bellatix3510.sdf"));
                     }
                     else
-                        cacheFileList.Add(@"\Storage Card\AutoRun\BELLATIX3510.sdf");
+                        cacheFileList.Add(Path.Combine(@"\Storage Card\AutoRun", "bellatix3510.sdf"));
                     // Add throws if the parent folder is already a key, and changing the
                     // dictionary here is safe only because its enumeration ended with the break.
                     downloadDictionary.Add(localDestinationKey, cacheFileList);                

@@ -2,6 +2,7 @@ using System.IO;
 using System.Collections.Generic;
 using SSiCERAL;
 using SSiCERAL.ActiveSync;
+using XgaCSharp.BELLATIXClasses;
 
 namespace XgaCSharp.TouchScreenScanning
 {

@@ -40,7 +40,7 @@ namespace XgaCSharp.TouchScreenScanning
         private void InitiateNetworksToScan()
         {
             // DEFAULT is added first so that index 0, which the parameterless ScanDevices uses, is
-            // always the limited broadcast address.
+            // always the default network (the BroadcastAddress setting, else the limited broadcast).
             InitializeDefaultNetwork();
             InitializeNetworkAdapterNetworks();
         }
@@ -51,7 +51,8 @@ namespace XgaCSharp.TouchScreenScanning
         {
             NetworkToScan newNetworkToScan = new NetworkToScan();
             newNetworkToScan.DisplayText = "DEFAULT";
-            newNetworkToScan.IPAddress = "255.255.255.255";
+            // The program's .config may point the scan elsewhere (BroadcastAddress); else the limited broadcast.
+            newNetworkToScan.IPAddress = System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255";
             networksToScan.Add(newNetworkToScan);
         }
         /// <summary>
@@ -155,9 +156,10 @@ namespace XgaCSharp.TouchScreenScanning
                 }
                 catch (Exception e)
                 {
-                    // Receive timeouts are recognised by their message text, so they are ignored
-                    // while other socket errors are shown to the user.
-                    if (!e.Message.Contains("failed to respond"))
+                    // Receive timeouts, and a receive cut off as the program ends, are recognised by
+                    // their exception, so they are ignored while other socket errors are shown to the user.
+                    SocketException se = e as SocketException;
+                    if (!(e is System.Threading.ThreadAbortException) && !(se != null && (se.SocketErrorCode == SocketError.TimedOut || se.SocketErrorCode == SocketError.Interrupted)))
                         MessageBox.Show(e.Message);
                 }
                 if (recv > 0)

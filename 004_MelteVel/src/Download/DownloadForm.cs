@@ -6,5 +6,7 @@ namespace MelteVel.Download
         /// True once the download has completed.
         /// </summary>
         bool DownloadFinished { get; }
+
+        System.Windows.Forms.DialogResult ShowDialog();
     }
 }

@@ -103,7 +103,7 @@ namespace MelteVel.Download {
             //
             //ImageList1
             //
-            this.ImageList1.ImageStream = (System.Windows.Forms.ImageListStreamer)(resources.GetObject("ImageList1.ImageStream"));
+            this.ImageList1.Images.AddStrip((System.Drawing.Image)(resources.GetObject("ImageList1.ImageStrip")));
             this.ImageList1.Images.SetKeyName(0, "ERROR");
             this.ImageList1.Images.SetKeyName(1, global::My.Resources.Resources.frmTouchScreenDownload_AddLog_INFO);
             this.ImageList1.Images.SetKeyName(2, "DOWNLOAD");

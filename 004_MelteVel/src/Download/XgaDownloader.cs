@@ -131,7 +131,7 @@ namespace MelteVel.Download
                         //Try setting anonymous username / password
                         ftp.Username = "";
                         ftp.Password = "";
-                        cnt = ftp.ListDirectory(System.Type.Missing.ToString()).Count;
+                        cnt = ftp.ListDirectory("").Count;
                     }
                     else
                         throw ex;

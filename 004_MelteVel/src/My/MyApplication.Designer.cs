@@ -3,7 +3,7 @@ using Microsoft.VisualBasic;
 using System.Windows.Forms;
 
 
-namespace MelteVel.My
+namespace My
 {
 	
 	public class MyApplication : Microsoft.VisualBasic.ApplicationServices.WindowsFormsApplicationBase
@@ -27,7 +27,7 @@ namespace MelteVel.My
 		[System.Diagnostics.DebuggerStepThrough()]
 		protected override void OnCreateMainForm()
 		{
-			this.MainForm = frmMain.Default;
+			this.MainForm = MelteVel.frmMain.Default;
 		}
 	}
 

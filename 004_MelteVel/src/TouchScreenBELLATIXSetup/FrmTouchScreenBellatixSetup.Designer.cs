@@ -8,12 +8,10 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using XgaCSharp;
 using MelteVel.TouchScreenBELLATIXSetup.OperatorNames;
-using MelteVel.TouchScreenBELLATIXSetup.Database;
 using MelteVel.TouchScreenBELLATIXSetup.TouchScreenSetup;
 using MelteVel.TouchScreenBELLATIXSetup.EquipmentTypeNames;
 using MelteVel.TouchScreenBELLATIXSetup.EquipmentNames;
 using DraroNix;
-using SSIUpgradeLib.UseFulMethods;
 
 namespace MelteVel.TouchScreenBELLATIXSetup
 {

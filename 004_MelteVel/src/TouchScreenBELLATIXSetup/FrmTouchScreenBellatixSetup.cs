@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using MelteVel.TouchScreenBELLATIXSetup.OperatorNames;
-using MelteVel.TouchScreenBELLATIXSetup.Database;
 using MelteVel.TouchScreenBELLATIXSetup.TouchScreenSetup;
 using MelteVel.TouchScreenBELLATIXSetup.EquipmentTypeNames;
 using MelteVel.TouchScreenBELLATIXSetup.EquipmentNames;
 using DraroNix;
-using SSIUpgradeLib.UseFulMethods;
 
 namespace MelteVel.TouchScreenBELLATIXSetup
 {
@@ -196,12 +194,18 @@ namespace MelteVel.TouchScreenBELLATIXSetup
 
         private void btnRemoveOperator_Click(object sender, EventArgs e)
         {
-            EventSender.FireEvent(this.DeleteOperatorSelected);
+            if (lstOperators.SelectedItems.Count > 0)
+            {
+                EventSender.FireEvent(this.DeleteOperatorSelected);
+            }
         }
 
         private void btnUpdateOperator_Click(object sender, EventArgs e)
         {
-            EventSender.FireEvent(this.UpdateOperatorSelected);
+            if (lstOperators.SelectedItems.Count > 0)
+            {
+                EventSender.FireEvent(this.UpdateOperatorSelected);
+            }
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using XgaCSharp.BELLATIXClasses;
-using MelteVel.TouchScreenBELLATIXSetup.UploadFileInformation;
 using MelteVel.TouchScreenBELLATIXSetup.TouchScreenSetup;
 using MelteVel.TouchScreenBELLATIXSetup.EquipmentNames;
 using MelteVel.TouchScreenBELLATIXSetup.EquipmentTypeNames;
