@@ -51,7 +51,6 @@ namespace MelteVel
 			this.lnkScan.TabIndex = 13;
 			this.lnkScan.TabStop = true;
 			this.lnkScan.Text = "SCAN_NETWORK";
-			this.lnkScan.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			//
 			//lblIPAddress
 			//

@@ -141,7 +141,6 @@ namespace MelteVel
 			this.lnkScan.TabIndex = 6;
 			this.lnkScan.TabStop = true;
 			this.lnkScan.Text = "SCAN_NETWORK";
-			this.lnkScan.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			//
 			//txtIP
 			//

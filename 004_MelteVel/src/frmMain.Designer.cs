@@ -865,9 +865,9 @@ namespace MelteVel
 		{
 			Phrases.ResetPhrases();
 			Globalization();
-			WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			XGAConfiguration.XGAConfig = XGAConfiguration.GetConfig();
 			LoadInstruments();
+			WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			InitChart();
 			SplitContainer2.Panel1Collapsed = true;
 			CursorUpdateTimer.Interval = 10;

@@ -72,5 +72,46 @@ namespace MelteVel.Tests
                 main.Close();
             }
         }
+
+        [Fact]
+        public void FirstRunOpensConfigureInstrumentsAndShowsTheAnalyzerAddedThere()
+        {
+            File.Delete(_config);
+            bool hung = false;
+            frmMain main = new frmMain();
+            try
+            {
+                using (AnalyzerTests.AutoClose(f => f is frmAddAnalyzer && f.Visible, f =>
+                {
+                    Action<string, string> type = (box, text) => ((Control)AnalyzerTests.Get(f, box)).Text = text;
+                    type("txtName", "Boiler 1");
+                    type("txtSerialNumber", Serial);
+                    type("txtIP", "127.0.0.1");
+                    ((ComboBox)AnalyzerTests.Get(f, "lstModel")).SelectedIndex = (int)XGA.XGAModelType.MGA;
+                    ((frmAddAnalyzer)f).btnOK_Click(null, null);
+                }))
+                using (AnalyzerTests.AutoClose(f => f is frmConfigureInstruments && f.Visible, f =>
+                {
+                    ((frmConfigureInstruments)f).btnAdd_Click(null, null);
+                    ((frmConfigureInstruments)f).btnOK_Click(null, null);
+                }))
+                // A hang in Load (Mono waiting for the window to map) runs no form timer: a pool timer ends the wait.
+                using (new System.Threading.Timer(t => main.BeginInvoke((Action)(() =>
+                {
+                    hung = true;
+                    ((System.Collections.Hashtable)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("messageHold", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+                })), null, 20000, 1000))
+                    main.Show();
+                Assert.False(hung, "the main window hung in Load");
+                Assert.True(main.Visible);
+                Assert.Equal("Boiler 1", Assert.Single(((ToolStripComboBox)AnalyzerTests.Get(main, "cmbInstruments")).Items).ToString());
+            }
+            finally
+            {
+                main.Close();
+            }
+            XGA saved = Assert.Single(XGAConfiguration.GetConfig().Instruments);
+            Assert.Equal(new object[] { "Boiler 1", Serial, "127.0.0.1", XGA.XGAModelType.MGA }, new object[] { saved.Name, saved.SerialNumber, saved.IPAddress, saved.Model });
+        }
     }
 }
