@@ -26,10 +26,13 @@ namespace BririRia
         }
 
         /// <summary>
-        /// Fits the cursor to the height of the chart rectangle and keeps it inside its width.
+        /// Fits the cursor to the height of the chart rectangle and keeps it inside its width,
+        /// after laying the pane out again for the axes now shown.
         /// </summary>
         public void CheckBounds()
         {
+            if (_zed.IsHandleCreated)
+                _zed.AxisChange();
             RectangleF r = _zed.GraphPane.Chart.Rect;
             Top = _zed.Top + (int)r.Top;
             Height = System.Math.Max(1, (int)r.Height);

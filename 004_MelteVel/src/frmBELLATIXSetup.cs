@@ -831,6 +831,7 @@ namespace MelteVel
             if (dl.UploadFile(dl.ADriveDirectory + "options.txt", sPath))
             {
                 Interaction.MsgBox(Language.Phrase("BELLATIX_SETUP", "UPLOAD_SUCCESS"), MsgBoxStyle.Information, Language.Phrase("MAIN", "TITLE"));
+                Enabled = true;
                 this.Close();
             }
             else

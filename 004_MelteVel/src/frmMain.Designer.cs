@@ -1697,12 +1697,15 @@ namespace MelteVel
 		public void PrintPreviewChartToolStripMenuItem1_Click(object sender, System.EventArgs e)
 		{
 			PrepareForPrint();
-			SSiZed1.GraphControl.DoPrintPreview();
+			MyPrintPreviewDialog dlg = new MyPrintPreviewDialog();
+			dlg.Document = SSiZed1.GraphControl.PrintDocument;
+			dlg.ShowDialog();
 			UpdateTrends(lastStart, lastEnd);
 		}
 
 		private void PrepareForPrint()
 		{
+			SSiZed1.GraphControl.PrintDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
 			SSiZed1.GraphControl.PrintDocument.DefaultPageSettings.Landscape = true;
 			SSiZed1.GraphControl.PrintDocument.DefaultPageSettings.Margins.Top = 20;
 			SSiZed1.GraphControl.PrintDocument.DefaultPageSettings.Margins.Bottom = 20;

@@ -112,6 +112,7 @@ namespace MelteVel
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 _pdoc_datagrid.PrinterSettings = dlg.PrinterSettings;
+                _pdoc_datagrid.PrintController = new StandardPrintController();
                 _pdoc_datagrid.Print();
             }
         }
@@ -122,6 +123,7 @@ namespace MelteVel
             _print_idx_finish = 0;
             var dlg = new MyPrintPreviewDialog();
             dlg.Document = _pdoc_datagrid;
+            _pdoc_datagrid.PrintController = new StandardPrintController();
             dlg.ShowDialog();
         }
 
@@ -192,19 +194,13 @@ namespace MelteVel
                 if (_printing_header)
                 {
                     _printing_header = false;
+                    _header_brush.Color = Color.Black;
+                    e.Graphics.DrawString(dgData.Columns[0].HeaderText, dgData.Font, this._header_brush,
+                        Convert.ToSingle(e.MarginBounds.Left), y);
                     for (int i = _print_idx_start; i <= _print_idx_finish; i++)
                     {
-                        if (i == 0)
-                        {
-                            _header_brush.Color = Color.Black;
-                            e.Graphics.DrawString(dgData.Columns[0].HeaderText, dgData.Font, this._header_brush,
-                                Convert.ToSingle(e.MarginBounds.Left), y);
-                        }
-                        else
-                        {
-                            e.Graphics.DrawString(dgData.Columns[i].HeaderText, dgData.Font, this._header_brush, current_width, y);
-                            current_width += Convert.ToSingle(dgData.Columns[i].Width);
-                        }
+                        e.Graphics.DrawString(dgData.Columns[i].HeaderText, dgData.Font, this._header_brush, current_width, y);
+                        current_width += Convert.ToSingle(dgData.Columns[i].Width);
                     }
                 }
                 else

@@ -234,6 +234,8 @@ namespace MelteVel.Tests
                 ((TextBox)Get(setup, "txtAddSiteName")).Text = "Plant East";
                 setup.btnAddSiteName_Click(null, null);
                 setup.btnSave_Click(null, null);
+                Application.DoEvents();
+                Assert.False(setup.Visible);
             }
             string uploaded = File.ReadAllText(Path.Combine(StandIns.Dir, "analyzer", "A", "options.txt"));
             Assert.Equal(2560, uploaded.Length);

@@ -35,6 +35,16 @@ namespace MelteVel.Tests
             Pump(() => File.Exists(Out) && File.ReadAllText(Out).Contains("%%EOF"), 30);
             return File.ReadAllText(Out);
         }
+
+        /// <summary>True when the printer writes nothing within five seconds of the action.</summary>
+        public static bool NoJob(Action act)
+        {
+            File.Delete(Out);
+            act();
+            for (DateTime stop = DateTime.Now.AddSeconds(5); DateTime.Now < stop; )
+                Application.DoEvents();
+            return !File.Exists(Out);
+        }
     }
 
     [Collection("StandIns")]
@@ -51,6 +61,23 @@ namespace MelteVel.Tests
                     f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = fileType;
                 ((Button)f.AcceptButton).PerformClick();
             });
+        }
+
+        /// <summary>Opens a print preview and, once it shows its pages (ten seconds at most), acts on it and closes it; true when it showed them.</summary>
+        private static bool Previewed(Action open, Action<Form> act = null)
+        {
+            bool seen = false, pages = false;
+            using (AutoClose(f => f is MyPrintPreviewDialog && !seen, f =>
+            {
+                seen = true;
+                for (DateTime stop = DateTime.Now.AddSeconds(10); !(pages = ((Array)Get(f.Controls.OfType<PrintPreviewControl>().Single(), "page_infos"))?.Length > 0) && DateTime.Now < stop; )
+                    Application.DoEvents();
+                if (pages && act != null)
+                    act(f);
+                f.Close();
+            }))
+                open();
+            return pages;
         }
 
         private static frmMain Charted()
@@ -72,10 +99,13 @@ namespace MelteVel.Tests
                 job = Printer.NextJob(() => m.PrintChartToolStripMenuItem1_Click(null, null));
             Assert.StartsWith("%!PS", job);
             Assert.Equal(before, axes());
-            m.PrintPreviewChartToolStripMenuItem1_Click(null, null);
-            var preview = Application.OpenForms.OfType<PrintPreviewDialog>().Single();
-            Pump(() => Get(preview.Controls.OfType<PrintPreviewControl>().Single(), "page_infos") != null, 10);
-            preview.Close();
+            // A preview after a print shows the print layout and prints nothing; a print after it prints.
+            string previewed = null;
+            Assert.True(Printer.NoJob(() => Assert.True(Previewed(() => m.PrintPreviewChartToolStripMenuItem1_Click(null, null), f => previewed = axes()))));
+            Assert.NotEqual(before, previewed);
+            Assert.Equal(before, axes());
+            using (Accept())
+                Assert.StartsWith("%!PS", Printer.NextJob(() => m.PrintChartToolStripMenuItem1_Click(null, null)));
             m.Close();
         }
 
@@ -115,20 +145,21 @@ namespace MelteVel.Tests
             Assert.Equal("Date & Time," + string.Join(",", rows.Columns.Cast<DataGridViewColumn>().Skip(1).Select(c => c.HeaderText)), lines[0]);
             Assert.StartsWith(rows.Rows[last].Cells[0].Value + "," + rows.Rows[last].Cells[1].Value, lines[last + 1]);
 
-            // The preview's own Print button (Mono's ToolBar), pressed once the pages are shown, prints through the print dialog.
-            bool previewed = false;
-            using (Accept())
-            using (AutoClose(f => f is MyPrintPreviewDialog && !previewed && Get(f.Controls.OfType<PrintPreviewControl>().Single(), "page_infos") != null, f =>
-            {
-                previewed = true;
-                ToolBar bar = f.Controls.OfType<ToolBar>().Single();
-                typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
-                f.Close();
-            }))
-                Assert.StartsWith("%!PS", Printer.NextJob(() => grid.btnPrintPreview_Click(null, null)));
+            // A print, a preview after it that prints nothing, a second preview, a print after a preview, and a
+            // preview printed by its own Print button (Mono's ToolBar) through the print dialog.
             using (Accept())
                 Assert.StartsWith("%!PS", Printer.NextJob(() => grid.btnPrint_Click(null, null)));
+            Assert.True(Printer.NoJob(() => Assert.True(Previewed(() => grid.btnPrintPreview_Click(null, null)))));
+            Assert.True(Previewed(() => grid.btnPrintPreview_Click(null, null)));
+            using (Accept())
+                Assert.StartsWith("%!PS", Printer.NextJob(() => grid.btnPrint_Click(null, null)));
+            using (Accept())
+                Assert.StartsWith("%!PS", Printer.NextJob(() => Assert.True(Previewed(() => grid.btnPrintPreview_Click(null, null), f =>
+                {
+                    ToolBar bar = f.Controls.OfType<ToolBar>().Single();
+                    typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
+                }))));
             grid.Close();
             m.Close();
         }

@@ -163,10 +163,21 @@ namespace MelteVel.Tests
         {
             var chart = (BririRia.SSiZed)Main("SSiZed1");
             var cursor = chart.Graph_Cursor;
+            double x, y;
+            // After a redraw the line lies inside the plot as laid out, and the label reads the minute under it.
+            ((ComboBox)Main("cmbRange")).SelectedIndex = 1;
+            Pump();
+            chart.GraphControl.AxisChange();
+            System.Drawing.RectangleF plot = Pane.Chart.Rect;
+            Assert.InRange(cursor.Left, chart.GraphControl.Left + plot.Left, chart.GraphControl.Left + plot.Right);
+            Assert.Equal(chart.GraphControl.Top + (int)plot.Top, cursor.Top);
+            Pane.ReverseTransform(new System.Drawing.PointF(cursor.Left, 0), out x, out y);
+            DateTime under = DateTime.FromOADate(x);
+            Assert.Equal(under.ToShortDateString() + " " + under.ToShortTimeString(), ((Label)Main("lblCursorDate")).Text);
+
             Mouse(cursor, "OnMouseDown", 0, 5);
             Mouse(cursor, "OnMouseMove", (int)(Pane.Chart.Rect.Left + Pane.Chart.Rect.Width / 2) - cursor.Left, 5);
             Pump();
-            double x, y;
             Pane.ReverseTransform(new System.Drawing.PointF(cursor.Left, 0), out x, out y);
             DateTime at = DateTime.FromOADate(x);
             Assert.Equal(at.ToShortDateString() + " " + at.ToShortTimeString(), ((Label)Main("lblCursorDate")).Text);
