@@ -163,24 +163,28 @@ namespace MelteVel.Tests
         {
             var chart = (BririRia.SSiZed)Main("SSiZed1");
             var cursor = chart.Graph_Cursor;
-            double x, y;
-            // After a redraw the line lies inside the plot as laid out, and the label reads the minute under it.
+            // The label reads the minute under the line; that minute is returned.
+            Func<DateTime> labelReadsLine = () =>
+            {
+                double x, y;
+                Pane.ReverseTransform(new System.Drawing.PointF(cursor.Left, 0), out x, out y);
+                DateTime under = DateTime.FromOADate(x);
+                Assert.Equal(under.ToShortDateString() + " " + under.ToShortTimeString(), ((Label)Main("lblCursorDate")).Text);
+                return under;
+            };
+            // After a redraw the line lies inside the plot as laid out.
             ((ComboBox)Main("cmbRange")).SelectedIndex = 1;
             Pump();
             chart.GraphControl.AxisChange();
             System.Drawing.RectangleF plot = Pane.Chart.Rect;
             Assert.InRange(cursor.Left, chart.GraphControl.Left + plot.Left, chart.GraphControl.Left + plot.Right);
             Assert.Equal(chart.GraphControl.Top + (int)plot.Top, cursor.Top);
-            Pane.ReverseTransform(new System.Drawing.PointF(cursor.Left, 0), out x, out y);
-            DateTime under = DateTime.FromOADate(x);
-            Assert.Equal(under.ToShortDateString() + " " + under.ToShortTimeString(), ((Label)Main("lblCursorDate")).Text);
+            labelReadsLine();
 
             Mouse(cursor, "OnMouseDown", 0, 5);
             Mouse(cursor, "OnMouseMove", (int)(Pane.Chart.Rect.Left + Pane.Chart.Rect.Width / 2) - cursor.Left, 5);
             Pump();
-            Pane.ReverseTransform(new System.Drawing.PointF(cursor.Left, 0), out x, out y);
-            DateTime at = DateTime.FromOADate(x);
-            Assert.Equal(at.ToShortDateString() + " " + at.ToShortTimeString(), ((Label)Main("lblCursorDate")).Text);
+            DateTime at = labelReadsLine();
             Assert.Contains(Grid.Rows[1].Cells[1].Value, new[] { 0, -1 }.Select(d => StartTests.Logged(1, at.AddMinutes(d)) + " °F"));
             Assert.Contains(Grid.Rows[2].Cells[1].Value, new[] { 0, -1 }.Select(d => (StartTests.Logged(2, at.AddMinutes(d)) / 100.0).ToString("0.00") + " %"));
 
