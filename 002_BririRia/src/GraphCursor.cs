@@ -23,6 +23,18 @@ namespace BririRia
             BackColor = Color.Red;
             Cursor = Cursors.SizeWE;
             CheckBounds();
+            _zed.Resize += this.Zed_Resize;
+        }
+
+        /// <summary>
+        /// The plot moves when the chart changes size: the line is fitted again, and its users
+        /// told, since the minute under it changes too.
+        /// </summary>
+        private void Zed_Resize(object sender, System.EventArgs e)
+        {
+            CheckBounds();
+            if (CursorMoved != null)
+                CursorMoved();
         }
 
         /// <summary>

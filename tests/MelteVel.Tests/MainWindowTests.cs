@@ -172,14 +172,26 @@ namespace MelteVel.Tests
                 Assert.Equal(under.ToShortDateString() + " " + under.ToShortTimeString(), ((Label)Main("lblCursorDate")).Text);
                 return under;
             };
-            // After a redraw the line lies inside the plot as laid out.
+            // The line lies inside the plot as laid out, in whole pixels as it is placed, at its full height.
+            Action lineInPlot = () =>
+            {
+                Pump();
+                chart.GraphControl.AxisChange();
+                System.Drawing.RectangleF plot = Pane.Chart.Rect;
+                Assert.InRange(cursor.Left, chart.GraphControl.Left + (int)plot.Left, chart.GraphControl.Left + (int)plot.Right);
+                Assert.Equal(chart.GraphControl.Top + (int)plot.Top, cursor.Top);
+                Assert.Equal((int)plot.Height, cursor.Height);
+                labelReadsLine();
+            };
+            // After a redraw, and after the session list shows above the chart and hides again.
             ((ComboBox)Main("cmbRange")).SelectedIndex = 1;
-            Pump();
-            chart.GraphControl.AxisChange();
-            System.Drawing.RectangleF plot = Pane.Chart.Rect;
-            Assert.InRange(cursor.Left, chart.GraphControl.Left + plot.Left, chart.GraphControl.Left + plot.Right);
-            Assert.Equal(chart.GraphControl.Top + (int)plot.Top, cursor.Top);
-            labelReadsLine();
+            lineInPlot();
+            int height = chart.Height;
+            _main.lblShowSessions_Click(null, null);
+            Assert.NotEqual(height, chart.Height);
+            lineInPlot();
+            _main.lblHideSessions_Click(null, null);
+            lineInPlot();
 
             Mouse(cursor, "OnMouseDown", 0, 5);
             Mouse(cursor, "OnMouseMove", (int)(Pane.Chart.Rect.Left + Pane.Chart.Rect.Width / 2) - cursor.Left, 5);
@@ -249,6 +261,10 @@ namespace MelteVel.Tests
             Assert.Equal(new object[] { "Stack", 50.0, 500.0, "x * 2 + 5", "START" }, new object[] { saved.Name, saved.ChartMin, saved.ChartMax, saved.strExpression, saved.SpecialValues[205] });
             Assert.Equal(205, Curve(stack).Points[0].Y);
             Assert.Equal(2 * 159 + 5, Curve(stack).Points[59].Y);
+            // The line dragged to the span's start, where the special value lies.
+            var cursor = ((BririRia.SSiZed)Main("SSiZed1")).Graph_Cursor;
+            Mouse(cursor, "OnMouseDown", 0, 5);
+            Mouse(cursor, "OnMouseMove", -cursor.Left, 5);
             Pump();
             Assert.Equal(new object[] { "Stack", "START" }, new[] { Grid.Rows[1].Cells[0].Value, Grid.Rows[1].Cells[1].Value });
 
