@@ -49,11 +49,10 @@ namespace DraroNix
                     return null;
                 
                 Bitmap bitmapImage;
-                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(byteImage))
-                {
-                    // Every read decodes a new Bitmap, which the caller owns and disposes.
-                    bitmapImage = new Bitmap(ms);
-                }
+                // GDI+ reads the stream for the Bitmap's whole life, so the stream is left open with it.
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(byteImage);
+                // Every read decodes a new Bitmap, which the caller owns and disposes.
+                bitmapImage = new Bitmap(ms);
 
                 return bitmapImage;
             }

@@ -54,9 +54,11 @@ namespace DraroNix
             {
                 XmlSerializer s = new XmlSerializer(typeof(LanguageDefinitionFile));
 
-                TextReader r = new StreamReader(FilePath);
-                _LangDefFile = (LanguageDefinitionFile)s.Deserialize(CreateSafeReader(r));
-                r.Close();
+                using (TextReader r = new StreamReader(FilePath))
+                {
+                    _LangDefFile = (LanguageDefinitionFile)s.Deserialize(CreateSafeReader(r));
+                    r.Close();
+                }
             }
             catch (Exception) { return false; }
 

@@ -204,11 +204,11 @@ namespace BririRia {
         private string XAxis_ScaleFormatEvent(GraphPane pane, Axis axis, double val, int index)
         {
             DateTime d = DateTime.FromOADate(val);
-            // Only the day of the month is compared. The first tick whose day differs from the
-            // remembered one shows the date and becomes the new reference, and the rest show the
-            // time. With 22:00 as the reference, ticks at 00:00 and 02:00 the next day give the
-            // date, then the time.
-            if (DateTime.FromOADate(_last_x_val).Day != d.Day)
+            // Only the day of the month is compared. The first tick of each paint, and the first tick
+            // whose day differs from the remembered one, show the date and become the new reference;
+            // the rest show the time. With 22:00 as the reference, ticks at 00:00 and 02:00 the next
+            // day give the date, then the time.
+            if (index == 0 || DateTime.FromOADate(_last_x_val).Day != d.Day)
             {
                 _last_x_val = val;
                 return d.ToShortDateString();
