@@ -146,25 +146,29 @@ namespace MelteVel
             WindowsFormsApplicationBase appBase = new WindowsFormsApplicationBase();
 
             System.Globalization.CultureInfo oldCulture = appBase.Culture;
-            // The fetch runs under en-US, and the previous culture is put back afterwards; an
-            // exception in the fetch skips the restore.
+            // The fetch runs under en-US, and the previous culture is put back afterwards, also
+            // when the fetch throws.
             appBase.ChangeCulture("en-US");
-
-            _fetcher.compressPath = compressedPath;
-            _fetcher.logPath = logPath;
-
-            // Touchscreen instruments are read with getUDPdata, all others with getdata; both take
-            // the same arguments.
-            if (_instrument.IsTouchscreen)
+            try
             {
-                _fetcher.getUDPdata(StartTime, EndTime, ref slotList, ref dataArray, dataLength, 1, 0);
-            }
-            else
-            {
-                _fetcher.getdata(StartTime, EndTime, ref slotList, ref dataArray, dataLength, 1, 0);
-            }
+                _fetcher.compressPath = compressedPath;
+                _fetcher.logPath = logPath;
 
-            appBase.ChangeCulture(oldCulture.Name);
+                // Touchscreen instruments are read with getUDPdata, all others with getdata; both take
+                // the same arguments.
+                if (_instrument.IsTouchscreen)
+                {
+                    _fetcher.getUDPdata(StartTime, EndTime, ref slotList, ref dataArray, dataLength, 1, 0);
+                }
+                else
+                {
+                    _fetcher.getdata(StartTime, EndTime, ref slotList, ref dataArray, dataLength, 1, 0);
+                }
+            }
+            finally
+            {
+                appBase.ChangeCulture(oldCulture.Name);
+            }
 
             for (int i = 0; i <= DataRequirements.Count - 1; i++)
             {

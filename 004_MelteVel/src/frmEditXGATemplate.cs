@@ -317,8 +317,10 @@ namespace MelteVel
 			}
 			System.Windows.Forms.ListViewItem LVI = this.listTrends.SelectedItems[0];
 			XGATrend trend = (XGATrend)LVI.Tag;
-			frmEditXGATrend frm = new frmEditXGATrend(trend);
-			frm.ShowDialog();
+			using (frmEditXGATrend frm = new frmEditXGATrend(trend)) {
+				frm.ShowDialog();
+			}
+			this.LoadConfig();
 		}
 
 		

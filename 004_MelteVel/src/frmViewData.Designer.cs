@@ -268,33 +268,35 @@ namespace MelteVel
         }
         private void ExportFile(string seperator, string file)
         {
-            var fs = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
-            var myWriter = new System.IO.StreamWriter(fs);
-            string headerText = "Date & Time" + seperator;
-            for (int i = 1; i <= dgData.Columns.Count - 1; i++)
+            // A field holding the separator is quoted, its quotes doubled.
+            Func<string, string> field = s => s.Contains(seperator) ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;
+            using (var fs = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite))
+            using (var myWriter = new System.IO.StreamWriter(fs))
             {
-                headerText += this.dgData.Columns[i].HeaderText;
-                if (i < dgData.Columns.Count - 1)
+                string headerText = "Date & Time" + seperator;
+                for (int i = 1; i <= dgData.Columns.Count - 1; i++)
                 {
-                    headerText += seperator;
-                }
-            }
-            myWriter.WriteLine(headerText);
-            for (int i = 0; i <= dgData.Rows.Count - 1; i++)
-            {
-                headerText = "";
-                for (int j = 0; j <= dgData.Columns.Count - 1; j++)
-                {
-                    headerText += dgData.Rows[i].Cells[j].Value.ToString();
-                    if (j < dgData.Columns.Count - 1)
+                    headerText += field(this.dgData.Columns[i].HeaderText);
+                    if (i < dgData.Columns.Count - 1)
                     {
                         headerText += seperator;
                     }
                 }
                 myWriter.WriteLine(headerText);
+                for (int i = 0; i <= dgData.Rows.Count - 1; i++)
+                {
+                    headerText = "";
+                    for (int j = 0; j <= dgData.Columns.Count - 1; j++)
+                    {
+                        headerText += field(dgData.Rows[i].Cells[j].Value.ToString());
+                        if (j < dgData.Columns.Count - 1)
+                        {
+                            headerText += seperator;
+                        }
+                    }
+                    myWriter.WriteLine(headerText);
+                }
             }
-            myWriter.Close();
-            fs.Close();
         }
 
         [System.Diagnostics.DebuggerNonUserCode]
@@ -303,6 +305,12 @@ namespace MelteVel
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _header.Dispose();
+                _header_brush.Dispose();
+                _line.Dispose();
             }
             base.Dispose(disposing);
         }

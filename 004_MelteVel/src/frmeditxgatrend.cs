@@ -294,7 +294,7 @@ namespace MelteVel
 			//
 			numMin.DecimalPlaces = 4;
 			numMin.Location = new System.Drawing.Point(151, 45);
-			numMin.Maximum = new decimal(new int[] { 79, 0, 0, 0 });
+			numMin.Maximum = new decimal(new int[] { 35000, 0, 0, 0 });
 			numMin.Minimum = new decimal(new int[] { 35000, 0, 0, int.MinValue });
 			numMin.Name = "numMin";
 			numMin.Size = new System.Drawing.Size(120, 20);
@@ -657,7 +657,7 @@ namespace MelteVel
 			txtUnits.Text = _trend.Units;
 			btnColor.BackColor = System.Drawing.Color.FromArgb(_trend.ColorINT);
 			// Each Value must lie within its control's Minimum..Maximum or the setter throws:
-			// chart min -35000..79, chart max 0..35000, channel 1..127, slot 0..79, both decimal
+			// chart min -35000..35000, chart max 0..35000, channel 1..127, slot 0..79, both decimal
 			// counts 0..4.
 			numMin.Value = Convert.ToDecimal(_trend.ChartMin);
 			numMax.Value = Convert.ToDecimal(_trend.ChartMax);
@@ -768,12 +768,13 @@ namespace MelteVel
 					return false;
 				}
 			}
-			//MAKE SURE EACH SPECIAL VALUE IS A NUMBER
+			//MAKE SURE EACH SPECIAL VALUE IS A NUMBER, AND NONE IS GIVEN TWICE
 			gridSpecial.AllowUserToAddRows = false;
 			// The blank new-entry row is hidden first; its empty cell would fail IsNumeric and
 			// block every save.
+			HashSet<double> seen = new HashSet<double>();
 			foreach (DataGridViewRow dr in gridSpecial.Rows) {
-				if (!(Microsoft.VisualBasic.Information.IsNumeric(dr.Cells[0].Value))) {
+				if (!(Microsoft.VisualBasic.Information.IsNumeric(dr.Cells[0].Value)) || !seen.Add(System.Convert.ToDouble(dr.Cells[0].Value))) {
 					MessageBox.Show(DraroNix.Language.Phrase("EDIT_TEMPLATE", "ERROR_INVALID_SPECIAL_VALUES"), strError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					// Restore the new-entry row on this early return as well, or the grid could no
 					// longer take new rows.

@@ -245,20 +245,24 @@ namespace MelteVel.Tests
                 Set(f, "txtName", "");
                 f.btnOK_Click(null, null);
                 Set(f, "txtName", "Stack");
-                Set(f, "numMin", 50m);
+                Set(f, "numMin", 100m);
                 Set(f, "numMax", 10m);
                 f.btnOK_Click(null, null);
                 Set(f, "numMax", 500m);
                 Set(f, "txtExpression", "x * (2");
                 f.btnOK_Click(null, null);
                 Set(f, "txtExpression", "x * 2 + 5");
-                ((DataGridView)Get(f, "gridSpecial")).Rows.Add("205", "START");
+                var special = (DataGridView)Get(f, "gridSpecial");
+                special.Rows.Add("205", "START");
+                special.Rows.Add("205", "END");
+                f.btnOK_Click(null, null);
+                special.Rows.RemoveAt(special.Rows.Count - 2);
                 f.btnOK_Click(null, null);
             }))
                 _main.GetTrendMenu(stack).Items[3].PerformClick();
-            Assert.Equal(new[] { "ERROR_PLEASE_PROVIDE_NAME", "ERROR_MIN_LESS_MAX", "ERROR_INVALID_EXPRESSION" }.Select(k => Language.Phrase("EDIT_TEMPLATE", k)), _messages);
+            Assert.Equal(new[] { "ERROR_PLEASE_PROVIDE_NAME", "ERROR_MIN_LESS_MAX", "ERROR_INVALID_EXPRESSION", "ERROR_INVALID_SPECIAL_VALUES" }.Select(k => Language.Phrase("EDIT_TEMPLATE", k)), _messages);
             XGATrend saved = Saved().Trends[1];
-            Assert.Equal(new object[] { "Stack", 50.0, 500.0, "x * 2 + 5", "START" }, new object[] { saved.Name, saved.ChartMin, saved.ChartMax, saved.strExpression, saved.SpecialValues[205] });
+            Assert.Equal(new object[] { "Stack", 100.0, 500.0, "x * 2 + 5", "START" }, new object[] { saved.Name, saved.ChartMin, saved.ChartMax, saved.strExpression, saved.SpecialValues[205] });
             Assert.Equal(205, Curve(stack).Points[0].Y);
             Assert.Equal(2 * 159 + 5, Curve(stack).Points[59].Y);
             // The line dragged to the span's start, where the special value lies.

@@ -207,10 +207,11 @@ namespace MelteVel.Download
                     DataDownloadWorker.ReportProgress(2, Language.Phrase("DOWNLOAD_DATA_STATUS", "DOWNLOADING_FILE").Replace("%1", f.enumResult.remotepath).Replace("%2", f.localPath));
 
                     //Download File
+                    bool downloaded = false;
                     try
                     {
                         ftp.Download(f.enumResult.remotepath, f.localPath, true);
-
+                        downloaded = true;
                     }
                     catch (System.Net.WebException ex)
                     {
@@ -219,17 +220,20 @@ namespace MelteVel.Download
                         else
                             DataDownloadWorker.ReportProgress(99, "Error Downloading: " + f.enumResult.remotepath + " | " + ex.ToString());
                     }
-                    //Set Modified Date
-                    try
+                    //Set Modified Date, only on a file that was fetched
+                    if (downloaded)
                     {
-                        // Copying the remote time onto the local file lets FileIsNeeded skip this
-                        // file next run.
-                        File.SetLastWriteTime(f.localPath, f.enumResult.modified);
-                        DataDownloadWorker.ReportProgress(3, true);
-                    }
-                    catch (Exception)
-                    {
-                        DataDownloadWorker.ReportProgress(3, false);
+                        try
+                        {
+                            // Copying the remote time onto the local file lets FileIsNeeded skip this
+                            // file next run; a file that failed keeps its own time and is fetched again.
+                            File.SetLastWriteTime(f.localPath, f.enumResult.modified);
+                            DataDownloadWorker.ReportProgress(3, true);
+                        }
+                        catch (Exception)
+                        {
+                            DataDownloadWorker.ReportProgress(3, false);
+                        }
                     }
 
                     cmpFiles += 1;

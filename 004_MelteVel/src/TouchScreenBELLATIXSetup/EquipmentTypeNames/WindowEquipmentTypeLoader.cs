@@ -27,20 +27,24 @@ namespace MelteVel.TouchScreenBELLATIXSetup.EquipmentTypeNames
 
         public void LoadAddEquipmentTypeView()
         {
-            FrmUpdateNameActive view = new FrmUpdateNameActive();
-            new AddEquipmentTypeDialogPresenter(model, view);
-            // ShowDialog blocks until the dialog closes, so any caller continues only after the
-            // add has finished or been cancelled.
-            view.ShowDialog();
+            using (FrmUpdateNameActive view = new FrmUpdateNameActive())
+            {
+                new AddEquipmentTypeDialogPresenter(model, view);
+                // ShowDialog blocks until the dialog closes, so any caller continues only after the
+                // add has finished or been cancelled.
+                view.ShowDialog();
+            }
         }
 
         public void LoadUpdateEquipmentTypeView(string selectedEquipmentTypeName)
         {
             // A new form per call, since the dialog presenter binds to this one instance and its
             // selected name.
-            FrmUpdateNameActive view = new FrmUpdateNameActive();
-            new UpdateEquipmentTypeDialogPresenter(model, view, selectedEquipmentTypeName);
-            view.ShowDialog();
+            using (FrmUpdateNameActive view = new FrmUpdateNameActive())
+            {
+                new UpdateEquipmentTypeDialogPresenter(model, view, selectedEquipmentTypeName);
+                view.ShowDialog();
+            }
         }
     }
 }

@@ -28,9 +28,11 @@ namespace MelteVel.TouchScreenBELLATIXSetup.OperatorNames
 
         public void LoadAddOperatorView()
         {
-            FrmUpdateNameActive frm = new FrmUpdateNameActive();
-            new AddOperatorDialogPresenter(model, frm);
-            frm.ShowDialog();
+            using (FrmUpdateNameActive frm = new FrmUpdateNameActive())
+            {
+                new AddOperatorDialogPresenter(model, frm);
+                frm.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -39,9 +41,11 @@ namespace MelteVel.TouchScreenBELLATIXSetup.OperatorNames
         /// </summary>
         public void LoadUpdateOperatorView(string selectedEquipmentTypeName)
         {
-            FrmUpdateNameActive frm = new FrmUpdateNameActive();
-            new UpdateOperatorDialogPresenter(model, frm, selectedEquipmentTypeName);
-            frm.ShowDialog();
+            using (FrmUpdateNameActive frm = new FrmUpdateNameActive())
+            {
+                new UpdateOperatorDialogPresenter(model, frm, selectedEquipmentTypeName);
+                frm.ShowDialog();
+            }
         }
 	}
 }
