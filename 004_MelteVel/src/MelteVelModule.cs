@@ -43,7 +43,7 @@ namespace MelteVel
             if (File.Exists(Path.Combine(Application.StartupPath, "XGA.lang")))
             {
                 // First, attempt to see if it exists as an external file
-                FileStream fs = new FileStream(Path.Combine(Application.StartupPath, "XGA.lang"), FileMode.Open);
+                FileStream fs = new FileStream(Path.Combine(Application.StartupPath, "XGA.lang"), FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fs);
                 sFullText = sr.ReadToEnd();
                 sr.Close();

@@ -46,9 +46,10 @@ namespace MelteVel
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(XGAConfiguration));
-                    FileStream fs = new FileStream(configpath, FileMode.Open);
-                    deserializedSettings = (XGAConfiguration)ser.Deserialize(fs);
-                    fs.Close();
+                    using (FileStream fs = new FileStream(configpath, FileMode.Open))
+                    {
+                        deserializedSettings = (XGAConfiguration)ser.Deserialize(fs);
+                    }
                     return deserializedSettings;
                 }
                 catch (Exception)

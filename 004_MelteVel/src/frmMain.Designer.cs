@@ -826,6 +826,7 @@ namespace MelteVel
 
 		private XgaCSharp.TouchScreenScanning.ActiveSyncScan asScan;
 		private System.ComponentModel.BackgroundWorker showConnectedWorker;
+		private ContextMenuStrip trendMenu;
 		private System.Windows.Forms.Timer CursorUpdateTimer;
 		private bool AwaitingGridUpdate;
 		private DateTime lastStart;
@@ -887,8 +888,8 @@ namespace MelteVel
 		
 		private void ShowConnectedWorker_DoWork(object Sender, System.ComponentModel.DoWorkEventArgs e)
 		{
-			CheckActiveSyncConnected();
-			CheckRpcConnected();
+			CheckActiveSyncConnected((System.Collections.IList)e.Argument);
+			CheckRpcConnected((System.Collections.IList)e.Argument);
 		}
 		
 		private void ShowConnectedWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -898,7 +899,7 @@ namespace MelteVel
 		private void RunShowConnected()
 		{
 			if (!showConnectedWorker.IsBusy) {
-				showConnectedWorker.RunWorkerAsync();
+				showConnectedWorker.RunWorkerAsync(new System.Collections.ArrayList(cmbInstruments.Items));
 			}
 		}
 
@@ -911,10 +912,10 @@ namespace MelteVel
 		
 		
 		
-		private void CheckActiveSyncConnected()
+		private void CheckActiveSyncConnected(System.Collections.IList items)
 		{
 			System.Collections.Generic.List<XgaCSharp.TouchScreenScanning.TouchscreenInfo> tinfo = asScan.ScanDevices();
-			foreach (XGA xga in cmbInstruments.Items) {
+			foreach (XGA xga in items) {
 				xga.ActiveSyncConnected = false;
 				foreach (XgaCSharp.TouchScreenScanning.TouchscreenInfo ti in tinfo) {
 					if (ti.SerialNumber == xga.SerialNumber) {
@@ -925,12 +926,12 @@ namespace MelteVel
 			}
 		}
 		
-		private void CheckRpcConnected()
+		private void CheckRpcConnected(System.Collections.IList items)
 		{
 			XgaCSharp.TouchScreenScanning.TSScan scan = new XgaCSharp.TouchScreenScanning.TSScan();
 			System.Collections.Generic.List<XgaCSharp.TouchScreenScanning.TouchscreenInfo> tinfo = scan.ScanDevices();
 			
-			foreach (XGA xga in cmbInstruments.Items) {
+			foreach (XGA xga in items) {
 				xga.RpcConnected = false;
 				foreach (XgaCSharp.TouchScreenScanning.TouchscreenInfo ti in tinfo) {
 					if (ti.SerialNumber == xga.SerialNumber) {
@@ -952,30 +953,30 @@ namespace MelteVel
 				// Get the Graphics object.
 				Graphics g = e.Graphics;
 				
-				g.FillRectangle(new SolidBrush(Color.White), e.Bounds);
+				g.FillRectangle(Brushes.White, e.Bounds);
 				
 				int offset = 0;
 				
 				Rectangle r = new Rectangle(e.Bounds.X, e.Bounds.Y, 16, e.Bounds.Height);
 				
 				if (x.ActiveSyncConnected) {
-					g.FillRectangle(new SolidBrush(Color.White), r);
+					g.FillRectangle(Brushes.White, r);
 					g.DrawImage(My.Resources.Resources.activesync_small, new Rectangle(e.Bounds.X, e.Bounds.Y, 16, 16));
 					offset += 16;
 				}
 				if (x.RpcConnected) {
 					r.X += offset;
-					g.FillRectangle(new SolidBrush(Color.White), r);
+					g.FillRectangle(Brushes.White, r);
 					g.DrawImage(My.Resources.Resources.arrow_down, new Rectangle(e.Bounds.X + offset, e.Bounds.Y, 16, 16));
 					offset += 16;
 				}
 				
 				string text = x.ToString();
-				SolidBrush brush;
+				Brush brush;
 				if ((e.State & System.Windows.Forms.DrawItemState.Selected) == System.Windows.Forms.DrawItemState.Selected) {
-					brush = new SolidBrush(Color.DarkBlue);
+					brush = Brushes.DarkBlue;
 				} else {
-					brush = new SolidBrush(Color.Black);
+					brush = Brushes.Black;
 				}
 				
 				g.DrawString(text, e.Font, brush, e.Bounds.X + offset, e.Bounds.Y);
@@ -1346,6 +1347,9 @@ namespace MelteVel
                 DateTime dt = t.LastChange;
 
                 ContextMenuStrip s = GetTrendMenu((XGATrend)gridVisibleTrends.SelectedRows[0].Tag);
+                if (trendMenu != null)
+                    trendMenu.Dispose();
+                trendMenu = s;
                 s.Show(Control.MousePosition);
                 if (t.LastChange > dt)
                 {
@@ -1480,8 +1484,9 @@ namespace MelteVel
 				return;
 			}
 			
+			System.IO.FileStream f = null;
 			try {
-				System.IO.FileStream f = new System.IO.FileStream(xmlpath, System.IO.FileMode.Open);
+				f = new System.IO.FileStream(xmlpath, System.IO.FileMode.Open);
 				System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<BELLATIXSurveyRecord>));
 				System.Collections.Generic.List<BELLATIXSurveyRecord> sessions = (System.Collections.Generic.List<BELLATIXSurveyRecord>)x.Deserialize(f);
 				foreach (BELLATIXSurveyRecord r in sessions) {
@@ -1508,6 +1513,9 @@ namespace MelteVel
 				
 			} catch (Exception) {
 				HideSessions();
+				if (f != null) {
+					f.Close();
+				}
 
 				//dont care
 			}
@@ -1666,7 +1674,7 @@ namespace MelteVel
 		public void CheckForSoftwareUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 
-			devX.AutoUpgrade upgrade = devX.AutoUpgrade.Create(System.Configuration.ConfigurationManager.AppSettings["UpdateManifestUrl"] ?? "http://updates.example/SoftwareUpdates/XGAUpdates/manifest.xml");
+			devX.AutoUpgrade upgrade = devX.AutoUpgrade.Create(System.Configuration.ConfigurationManager.AppSettings["UpdateManifestUrl"] ?? "https://updates.example/SoftwareUpdates/XGAUpdates/manifest.xml");
 			if (upgrade.IsUpgradeAvailable(false)) {
 				if (System.Windows.Forms.MessageBox.Show(DraroNix.Language.Phrase("MAIN", "UPDATE_AVAILABLE"), DraroNix.Language.Phrase("MAIN", "TITLE"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
 					upgrade.IsUpgradeAvailable(true);

@@ -65,5 +65,14 @@ namespace MelteVel.Tests
             foreach (XGATrend t in TemplateModule.GetDefaultBELLATIXTemplate().Trends)
                 Assert.DoesNotContain("LANGUAGERROR", t.Name + t.Description);
         }
+
+        [Fact]
+        public void ProgramLoadsItsFileWhileAnotherReaderHoldsIt()
+        {
+            typeof(Language).GetField("_LangDefFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            using (new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XGA.lang"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                MelteVelModule.LoadLanguageFile();
+            Assert.True(Language.LanguageIsLoaded());
+        }
     }
 }

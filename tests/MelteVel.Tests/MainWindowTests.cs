@@ -356,6 +356,11 @@ namespace MelteVel.Tests
             Assert.Equal(before, File.ReadAllBytes(_config));
             Assert.Equal(Language.Phrase("CONFIGURE_ANALYZERS", "CANNOT_SAVE_WITHOUT_INSTRUMENT"), _messages[1]);
             Assert.Equal(names, Combo.Items.Cast<XGA>().Select(x => x.Name));
+
+            // A corrupt file reads as an empty configuration and a save over it still works.
+            File.WriteAllText(_config, "<XGAConfiguration>");
+            Assert.Empty(XGAConfiguration.GetConfig().Instruments);
+            Assert.True(XGAConfiguration.SaveXGAConfig());
         }
     }
 }
