@@ -96,12 +96,14 @@ namespace MelteVel {
             string BroadcastIP = System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"] ?? "255.255.255.255";
             Socket socket = null;
             IPEndPoint EP;
+            IPEndPoint rabbitEP;
             bool rDone;
             int retstat;
             DateTime recStop;
             DateTime startTime = DateAndTime.Now;
             int totalTime = timeout * 1000;
             EP = new IPEndPoint(IPAddress.Parse(BroadcastIP), Port);
+            rabbitEP = EP;
             Collection localAddresses = new Collection();
             try
             {
@@ -119,8 +121,9 @@ namespace MelteVel {
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                MessageBox.Show(e.ToString());
             }
             // The query is sent once per adapter found; if none is found, no query is sent at all
             // and only the finished event fires.
@@ -158,15 +161,15 @@ namespace MelteVel {
                                 {
                                     EndPoint _tempRemoteEP = EP;
                                     retstat = socket.ReceiveFrom(rBuff, ref _tempRemoteEP);
-                                    // EP now holds the replying device's address.
-                                    EP = (IPEndPoint)_tempRemoteEP;
+                                    // rabbitEP holds the replying device's address; EP keeps the broadcast address.
+                                    rabbitEP = (IPEndPoint)_tempRemoteEP;
                                 }
                                 catch (Exception)
                                 {
                                     if ((DateAndTime.DateDiff(DateInterval.Second, startTime, DateAndTime.Now) >= this.timeout))
                                         break;
                                 }
-                                rDone = addRabbit(rBuff, EP, retstat);
+                                rDone = addRabbit(rBuff, rabbitEP, retstat);
                                 if (quitSearchingAfterOne && rDone)
                                     break;
                             }

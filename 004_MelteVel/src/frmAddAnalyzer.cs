@@ -69,6 +69,7 @@ namespace MelteVel
 				// A model value outside the list's index range makes SelectedIndex throw.
 				lstModel.SelectedIndex = (int)(ResultInstrument.Model);
 			}
+			scan.Dispose();
 		}
 
 		public void frmAddAnalyzer_Load(object sender, EventArgs e)

@@ -321,6 +321,7 @@ namespace MelteVel
 				_instrument = dlgScan.scnResult;
 				Initialize();
 			}
+			dlgScan.Dispose();
 		}
 		
 		public XGA EditedXGA()

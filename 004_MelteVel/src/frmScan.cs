@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using XgaCSharp.TouchScreenScanning;
 using System.Net;
 using System.Drawing;
+using System.Globalization;
 using DraroNix;
 
 namespace MelteVel
@@ -42,15 +43,20 @@ namespace MelteVel
             //disable for each scanning process to make sure one parallel scan only!
             this.Enabled = false;
 
-            //The order is important here! Try to scan for rabbits first,
-            //becuase if a touchscreen is not in the network this will take forever
-            ScanForRabbits();
-            ScanForTouchScreens();
-            ScanForActivesync();
-
-            // This restores the wait cursor that ScanForRabbits sets.
-            this.Cursor = Cursors.Arrow;
-            this.Enabled = true;
+            try
+            {
+                //The order is important here! Try to scan for rabbits first,
+                //becuase if a touchscreen is not in the network this will take forever
+                ScanForRabbits();
+                ScanForTouchScreens();
+                ScanForActivesync();
+            }
+            finally
+            {
+                // This restores the wait cursor that ScanForRabbits sets, also when a scan fails.
+                this.Cursor = Cursors.Arrow;
+                this.Enabled = true;
+            }
         }
 
         private void ScanForActivesync()
@@ -206,7 +212,7 @@ namespace MelteVel
             // Both checks run because & does not short-circuit. A failed parse leaves dVersion at
             // 0, so "> 0.0" keeps unparsed versions from counting as legacy. For example, "2.1" is
             // legacy, while "2.2" and unparsable text are not.
-            if (double.TryParse(resultRabbit.Version, out dVersion) & (dVersion < 2.2) & dVersion > 0.0)
+            if (double.TryParse(resultRabbit.Version, NumberStyles.Float, CultureInfo.InvariantCulture, out dVersion) & (dVersion < 2.2) & dVersion > 0.0)
             {
                 scnResult.Legacy = true;
             }
@@ -254,10 +260,12 @@ namespace MelteVel
             }
 
             g.FillRectangle(brush, e.Bounds);
+            brush.Dispose();
 
             // The row text comes from each item's ToString.
             string drawItemText = item.ToString();
-            g.DrawString(drawItemText, e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y);
+            using (Brush textBrush = new SolidBrush(e.ForeColor))
+                g.DrawString(drawItemText, e.Font, textBrush, e.Bounds.X, e.Bounds.Y);
             e.DrawFocusRectangle();
         }
     }

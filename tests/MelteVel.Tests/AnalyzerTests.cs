@@ -135,6 +135,28 @@ namespace MelteVel.Tests
         }
 
         [Fact]
+        public void ScanMarksAnOldAnalyzerLegacyInACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var f = new frmScan())
+                {
+                    var list = (ListBox)Get(f, "deviceListBox");
+                    list.Items.Add(new Rabbit { Model = "BELLATIX", Version = "2.1", SerialNumber = "10002", IPAddress = "127.0.0.1", fullTextResponse = "BELLATIX Ver2.1 SN10002" });
+                    list.SelectedIndex = 0;
+                    f.btnOK_Click(null, null);
+                    Assert.True(f.scnResult.Legacy);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void DownloadFetchesTheFilesThenOnlyWhatChanged()
         {
             XGA x = Analyzer();
