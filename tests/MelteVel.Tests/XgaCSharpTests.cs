@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -49,21 +50,35 @@ namespace MelteVel.Tests
                 BitConverter.GetBytes((short)-m).CopyTo(h, (2 + m) * 160 + 2);
             }
             File.WriteAllBytes(Path.Combine(dir, HourlyFile.Filename(hourly, 10).ToLower()), h);
+            h[0] = 0; h[2] = 1;                                  // hour 12: only channel 2 logged
+            File.WriteAllBytes(Path.Combine(dir, HourlyFile.Filename(hourly, 12).ToLower()), h);
 
-            // Compressed daily file, UTC hour 7: parameter 0 plain 16-bit values 200+m, parameter 1 2-bit deltas from -10.
+            // Compressed daily file, UTC hour 7, minutes 0..59: channel 1 parameter 0 plain 16-bit values 200+m,
+            // parameter 1 2-bit deltas from -10.
             DateTime utc = new DateTime(2024, 3, 6, 7, 0, 0, DateTimeKind.Utc);
             List<bool> bits = new List<bool>();
             Action<int, int> put = (v, n) => { for (int b = n - 1; b >= 0; b--) bits.Add(((v >> b) & 1) != 0); };
+            put(0, 8); put(59, 8);
             put(200, 16); put(3, 2); put(0, 4);
             for (int m = 1; m < 60; m++) put(200 + m, 16);
             put(-10, 8); put(1, 2); put(2, 4);
             for (int m = 1; m < 60; m++) put(1, 2);
-            byte[] c = new byte[96 + (bits.Count + 7) / 8];
-            c[3 * 7 + 3] = 94;                                   // hour 7 starts at byte 94
-            c[73] = 2; c[74] = 1; c[90] = 1; c[91] = 0xF7;       // 2 parameters, channel 1, 1 minute a value, widths 16 and 8
-            c[95] = 59;                                          // minutes 0..59
+            // Hour 8, minutes 30..59: channel 1 parameter 0 run-length 500 then 501 from minute 40, parameter 1
+            // deltas as above; channel 2 parameter 0 plain 16-bit values 300+m.
+            int hour8 = 98 + (bits.Count + 7) / 8;
+            bits.AddRange(new bool[(8 - bits.Count % 8) % 8]);
+            put(30, 8); put(59, 8);
+            put(500, 16); put(0, 2); put(40, 6); put(501, 16); put(20, 6);
+            put(-10, 8); put(1, 2); put(2, 4);
+            for (int m = 31; m < 60; m++) put(1, 2);
+            put(330, 16); put(3, 2); put(0, 4);
+            for (int m = 31; m < 60; m++) put(300 + m, 16);
+            byte[] c = new byte[98 + (bits.Count + 7) / 8];
+            c[3 * 7 + 3] = 98; c[3 * 8 + 3] = (byte)hour8;       // where hours 7 and 8 start
+            c[73] = 2; c[74] = 3;                                // 2 parameters, channels 1 and 2
+            c[90] = 1; c[91] = 0xF7; c[92] = 1; c[93] = 0xF0;    // 1 minute a value; widths 16 and 8, 16 and none
             for (int i = 0; i < bits.Count; i++)
-                if (bits[i]) c[96 + i / 8] |= (byte)(0x80 >> (i % 8));
+                if (bits[i]) c[98 + i / 8] |= (byte)(0x80 >> (i % 8));
             File.WriteAllBytes(Path.Combine(dir, DailyFile.Filename(utc).ToLower()), c);
 
             Datalog log = Datalog.GetDataFetcher(dir);
@@ -74,6 +89,32 @@ namespace MelteVel.Tests
             data = new short[3, 2];
             Assert.Equal(1, log.getUDPdata(utc.AddMinutes(10).ToLocalTime(), utc.AddMinutes(12).ToLocalTime(), ref slotmap, ref data, 6, 1, -1));
             Assert.Equal(new short[] { 210, 0, 211, 1, 212, 2 }, data.Cast<short>());
+            short[] channel2 = { 0x200, 0 };
+            data = new short[3, 1];
+            Assert.Equal(1, log.getUDPdata(utc.AddMinutes(90), utc.AddMinutes(92), ref channel2, ref data, 3, 1, -1));
+            Assert.Equal(new short[] { 330, 331, 332 }, data.Cast<short>());
+            Assert.Equal(1, log.getdata(hourly.AddHours(2).AddMinutes(5), hourly.AddHours(2).AddMinutes(7), ref channel2, ref data, 3, 1, -1));
+            Assert.Equal(new short[] { 105, 106, 107 }, data.Cast<short>());
+
+            // Option 0 fills a missing minute (hour 11 has no file) from the minute before.
+            data = new short[3, 2];
+            Assert.Equal(1, log.getdata(hourly.AddMinutes(58), hourly.AddMinutes(60), ref slotmap, ref data, 6, 0, -1));
+            Assert.Equal(new short[] { 158, -58, 159, -59, 159, -59 }, data.Cast<short>());
+            data = new short[3, 2];
+            DateTime hourlyUtc = DateTime.SpecifyKind(hourly, DateTimeKind.Utc);
+            Assert.Equal(1, log.getUDPdata(hourlyUtc.AddMinutes(58), hourlyUtc.AddMinutes(60), ref slotmap, ref data, 6, 0, -1));
+            Assert.Equal(new short[] { 158, -58, 159, -59, 159, -59 }, data.Cast<short>());
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(utc.Date, DailyFile.Filedate(DailyFile.Filename(utc)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -236,7 +236,7 @@ namespace XgaCSharp.BRASATECData
                                 //{Code added to fill in missing data values, where apparopriate}
                                 if ((option == 0) && (currparm == X8080) && (minrec > 0))
                                 {
-                                    currparm = logdata[minrec + rowOffset, parmCol];
+                                    currparm = logdata[minrec - rowsPerMinute + rowOffset, parmCol];
                                     if (currparm == X8080)
                                     {
                                         currparm = data_val;
@@ -370,8 +370,8 @@ namespace XgaCSharp.BRASATECData
                     bmpi = (short)(i % 8);
                     if ((ChanMap[bmpn] & (1 << bmpi)) != 0)
                     {
-                        // Unrequested channels are passed over by adding 160 bytes for each one
-                        // skipped since the last requested channel.
+                        // Unrequested channels are passed over by adding 160 bytes for each logged
+                        // one skipped since the last requested channel.
                         hfile.Position = hfile.Position + 160*blanks;
                         blanks = 0;
                         lastbyte = 16;
@@ -429,7 +429,7 @@ namespace XgaCSharp.BRASATECData
                             }
                         }
                     }  //End of channel bitmap checking loop, done
-                    else
+                    else if (((1 << bmpi) & BitMap[bmpn]) != 0)
                     {
                         blanks = blanks + 1;
                     }
@@ -596,7 +596,7 @@ namespace XgaCSharp.BRASATECData
                         if (mode == 0)
                         {
                             tmp = getbits(6, ref cfile, 2);
-                            for (; tmp < startminute; tmp += getbits(6, ref cfile, 2))
+                            for (; tmp <= lastmin; tmp += getbits(6, ref cfile, 2))
                             {
                                 cnt = getbits(16, ref cfile, 1);
                             }
@@ -926,7 +926,7 @@ namespace XgaCSharp.BRASATECData
                                 //{Code added to fill in missing data values, where apparopriate}
                                 if ((option == 0) && (currparm == X8080) && (minrec > 0))
                                 {
-                                    currparm = logdata[minrec + rowOffset, parmCol];
+                                    currparm = logdata[minrec - rowsPerMinute + rowOffset, parmCol];
                                     if (currparm == X8080)
                                     {
                                         currparm = data_val;
@@ -1011,10 +1011,10 @@ namespace XgaCSharp.BRASATECData
                 {
                     if (gb_bit < cnt - i)   // have to read more
                     {
-                        // The bits left in the current byte are counted as consumed. The byte read
-                        // here is thrown away, so during a skip gb_val is not refreshed.
+                        // The bits left in the current byte are counted as consumed and the next
+                        // byte becomes the current one.
                         i += (short)(gb_bit + 1);
-                        inf.ReadByte();
+                        gb_val = (byte)inf.ReadByte();
                         gb_bit = 7;
                     }
                     else   // won't have to read more
@@ -1070,7 +1070,7 @@ namespace XgaCSharp.BRASATECData
                     if (gb_bit < cnt - i)   // have to read more
                     {
                         i += (short)(gb_bit + 1);
-                        inf.ReadByte();
+                        gb_val = (byte)inf.ReadByte();
                         gb_bit = 7;
                     }
                     else   // won't have to read more

@@ -39,7 +39,7 @@ namespace XgaCSharp.SSIData
                 // Reads the six characters after "COMPDT", for example "00.001". Multiplying by
                 // 1000 and subtracting 1 gives 0 days, which is 1978-01-01.
                 string toy = filename.Substring(6, 6);
-                int days = Convert.ToInt32(Convert.ToDouble(toy) * 1000) - 1;
+                int days = Convert.ToInt32(Convert.ToDouble(toy, System.Globalization.CultureInfo.InvariantCulture) * 1000) - 1;
                 // Any other count returns the base date unchanged; the base date is also returned
                 // when the name has no "COMPDT".
                 if (days < 21185)
