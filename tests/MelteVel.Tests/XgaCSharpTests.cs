@@ -127,6 +127,14 @@ namespace MelteVel.Tests
             Assert.Equal("Ann", byStart[0].Operator);
             Assert.Equal(new[] { 2, 1, 3 }, dal.GetTests(from, to, TestSort.EquipmentName).Select(t => t.ID));
             Assert.Equal(new[] { 1, 3, 2 }, dal.GetTests(from, to, TestSort.EquipmentNameDescending).Select(t => t.ID));
+            // A test whose equipment's type is gone is still listed; a range may be set in either order.
+            Assert.True(dal.DeleteEquipmentType(2));
+            Assert.Equal("Alpha", dal.GetTests(from, to).Single(t => t.ID == 2).EquipmentName);
+            Test range = new Test { End = from, Start = from.AddHours(-1) };
+            Assert.Equal(from, range.End);
+            range.Start = to;
+            range.End = to.AddHours(1);
+            Assert.Equal(to, range.Start);
         }
 
         [Fact]
@@ -165,6 +173,8 @@ namespace MelteVel.Tests
             Environment.SetEnvironmentVariable("TOUCHSCREEN_DEVICE_DIR", device);
             try
             {
+                // The device holds no info file, so the ActiveSync scan finds no device on it.
+                Assert.Empty(new ActiveSyncScan().ScanDevices());
                 RpcDataTransfer transfer = new RpcDataTransfer("127.0.0.1");
                 ManualResetEvent finished = new ManualResetEvent(false);
                 transfer.TransferFinishedEvent += (s, e) => finished.Set();

@@ -287,8 +287,16 @@ namespace XgaCSharp.BELLATIXClasses
                         this.CacheEquipment();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (ex is SqlCeException)
+                    {
+                        this.SqlCeExceptionHandling((SqlCeException)ex);
+                    }
+                    else
+                    {
+                        throw;
+                    }
                 }
                 finally
                 {
@@ -579,8 +587,16 @@ namespace XgaCSharp.BELLATIXClasses
                     _equipmentTypes.Add(readInEquipment.ID, readInEquipment);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (ex is SqlCeException)
+                {
+                    this.SqlCeExceptionHandling((SqlCeException)ex);
+                }
+                else
+                {
+                    throw;
+                }
             }
             finally
             {
@@ -635,6 +651,10 @@ namespace XgaCSharp.BELLATIXClasses
                 if (ex is SqlCeException)
                 {
                     this.SqlCeExceptionHandling((SqlCeException)ex);
+                }
+                else
+                {
+                    throw;
                 }
             }
             finally
@@ -938,8 +958,16 @@ namespace XgaCSharp.BELLATIXClasses
                     tests.Add(this.ReadInTest(reader));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (ex is SqlCeException)
+                {
+                    this.SqlCeExceptionHandling((SqlCeException)ex);
+                }
+                else
+                {
+                    throw;
+                }
             }
             finally
             {
@@ -1000,8 +1028,16 @@ namespace XgaCSharp.BELLATIXClasses
                     success = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (ex is SqlCeException)
+                {
+                    this.SqlCeExceptionHandling((SqlCeException)ex);
+                }
+                else
+                {
+                    throw;
+                }
             }
             finally
             {
@@ -1109,7 +1145,10 @@ namespace XgaCSharp.BELLATIXClasses
                         Equipment currentEquipment = this.Equipment[currentEquipmentID];
                         test.EquipmentName = currentEquipment.Name;
 
-                        test.EquipmentType = this.EquipmentTypes[currentEquipment.Type].Description;
+                        if (this.EquipmentTypes.ContainsKey(currentEquipment.Type) == true)
+                        {
+                            test.EquipmentType = this.EquipmentTypes[currentEquipment.Type].Description;
+                        }
                     }
                 }
 
@@ -1399,7 +1438,7 @@ namespace XgaCSharp.BELLATIXClasses
                     tempOperator.bActive = reader.GetBoolean(4);
 
                     // If we have email options
-                    if (!(string.IsNullOrEmpty(reader.GetString(5))))
+                    if (!reader.IsDBNull(5) && !(string.IsNullOrEmpty(reader.GetString(5))))
                     {
                         tempOperator.strEmailOptions = (OperatorEmailOptions)SerializationHelper.DeSerialize(typeof(OperatorEmailOptions), reader.GetString(5));
                     }
@@ -1674,10 +1713,15 @@ namespace XgaCSharp.BELLATIXClasses
             this._connectionString = "DataSource=" + this._bellatixDB;
 
 
-            //Return if the file already exists
+            //Keep the file if it already exists, unless it is to be overwritten
             if ((File.Exists(_bellatixDB) == true))
             {
-                return true;
+                if (Overwrite == false)
+                {
+                    return true;
+                }
+
+                File.Delete(_bellatixDB);
             }
 
             //Create the SQL engine and create our database
@@ -1793,9 +1837,9 @@ namespace XgaCSharp.BELLATIXClasses
                 {
                     if (string.Empty != errPar) bld.Append("\n Err. Par. : " + errPar);
                 }
-
-                throw new Exception(bld.ToString());
             }
+
+            throw new Exception(bld.ToString());
         }
 
         #endregion

@@ -17,7 +17,7 @@ namespace XgaCSharp.BELLATIXClasses
         private int _id = 0;
 
         /// <summary>
-        /// Start and End guard each other, so their defaults have to leave Start at or before End.
+        /// Start and End keep Start at or before End: setting one past the other moves the other along.
         /// </summary>
         private DateTime _start = DateTime.Now;
         private DateTime _end = DefaultEndTime;
@@ -39,10 +39,11 @@ namespace XgaCSharp.BELLATIXClasses
             }
             set
             {
-                // Bound Check on Start time
-                if ( value <= End )
+                // A Start past End moves End along, so Start and End can be set in either order
+                _start = value;
+                if ( value > _end )
                 {
-                    _start = value;
+                    _end = value;
                 }
             }
         }
@@ -55,10 +56,11 @@ namespace XgaCSharp.BELLATIXClasses
             }
             set
             {
-                // Bound Check on End time
-                if ( value >= Start )
+                // An End before Start moves Start along, so Start and End can be set in either order
+                _end = value;
+                if ( value < _start )
                 {
-                    _end = value;
+                    _start = value;
                 }
             }
         }

@@ -23,8 +23,8 @@ namespace XgaCSharp.TouchScreenScanning
         public List<TouchscreenInfo> ScanDevices()
         {
             List<TouchscreenInfo> result = new List<TouchscreenInfo>();
-            // A fresh temp file receives the device copy. It is parsed even when the device had no
-            // info file to copy.
+            // A fresh temp file receives the device copy and is deleted when the scan ends. When the
+            // device had no info file to copy, the empty file fails to parse and no device is found.
             string localFile = Path.GetTempFileName();
 
             try
@@ -32,29 +32,39 @@ namespace XgaCSharp.TouchScreenScanning
                 if (rapi.DevicePresent)
                 {
                     // Connects with an unlimited wait. The device is disconnected again before
-                    // parsing starts, so the scan leaves no open connection.
+                    // parsing starts, also when the copy fails, so the scan leaves no open connection.
                     rapi.Connect(true, -1);
 
-                    if (rapi.DeviceFileExists(DeviceInfoLocation))
+                    try
                     {
-                        rapi.CopyFileFromDevice(localFile, DeviceInfoLocation, true);
+                        if (rapi.DeviceFileExists(DeviceInfoLocation))
+                        {
+                            rapi.CopyFileFromDevice(localFile, DeviceInfoLocation, true);
+                        }
                     }
-                    rapi.Disconnect();
+                    finally
+                    {
+                        rapi.Disconnect();
+                    }
                 }
                 else
                 {
                     return result;
                 }
+
+                // At most one device is scanned, so the result holds either zero or one entry.
+                TouchscreenInfo scanResults = ReadFile(localFile);
+
+                result.Add(scanResults);
             }
             catch
             {
-                return result; // device not present
+                return result; // device not present, or no readable info file on it
             }
-
-            // At most one device is scanned, so the result holds either zero or one entry.
-            TouchscreenInfo scanResults = ReadFile(localFile);
-
-            result.Add(scanResults);
+            finally
+            {
+                File.Delete(localFile);
+            }
 
             return result;
         }

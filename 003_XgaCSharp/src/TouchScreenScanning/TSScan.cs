@@ -122,8 +122,8 @@ namespace XgaCSharp.TouchScreenScanning
         {
             List<TouchscreenInfo> docks = new List<TouchscreenInfo>();
             int timeout = _scanTimeoutMilliseconds;
-            // The socket is not closed or disposed by this method.
-            Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            // The socket is disposed when this method ends, also when a send fails.
+            using Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
             s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, timeout);
             s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, timeout);
