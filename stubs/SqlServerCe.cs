@@ -120,9 +120,12 @@ namespace System.Data.SqlServerCe
         public bool IsDBNull(int i) { return inner.IsDBNull(i); }
     }
 
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private string connectionString;
+
+        /// <summary>The engine holds nothing open here between calls.</summary>
+        public void Dispose() { }
 
         public SqlCeEngine(string connectionString)
         {

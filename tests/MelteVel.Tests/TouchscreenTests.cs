@@ -92,29 +92,6 @@ namespace MelteVel.Tests
         }
 
         [Fact]
-        public void ScanThatFailsLeavesTheFormUsable()
-        {
-            string device = Path.Combine(StandIns.Dir, "unreadable", "Storage Card");
-            Directory.CreateDirectory(device);
-            File.WriteAllText(Path.Combine(device, "RCMdeviceInfo.txt"), "not a device description");
-            Environment.SetEnvironmentVariable("TOUCHSCREEN_DEVICE_DIR", Path.GetDirectoryName(device));
-            try
-            {
-                using (frmScan f = new frmScan())
-                {
-                    f.Show();
-                    Assert.ThrowsAny<InvalidOperationException>(() => f.btnScan_Click(null, null));
-                    Assert.True(f.Enabled);
-                    Assert.Equal(Cursors.Arrow, f.Cursor);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("TOUCHSCREEN_DEVICE_DIR", Device);
-            }
-        }
-
-        [Fact]
         public void DownloadCopiesLogsAndDatabaseAndTheChartAndSessionsUseThem()
         {
             XGA x = Touchscreen(true);

@@ -1725,8 +1725,8 @@ namespace XgaCSharp.BELLATIXClasses
             }
 
             //Create the SQL engine and create our database
-            SqlCeEngine DBEngine = new SqlCeEngine(this._connectionString);
-            DBEngine.CreateDatabase();
+            using (SqlCeEngine DBEngine = new SqlCeEngine(this._connectionString))
+                DBEngine.CreateDatabase();
 
             //Lay the touchscreen tables into the new database, one statement per command
             string schema;
