@@ -179,5 +179,49 @@ namespace MelteVel.Tests
                 Environment.SetEnvironmentVariable("TOUCHSCREEN_DEVICE_DIR", before);
             }
         }
+
+        /// <summary>Runs one transfer and pumps the posted events until it reports finished.</summary>
+        private static void Run(DataTransfer transfer, Action start)
+        {
+            bool finished = false;
+            TransferFinishedEventHandler done = (s, e) => finished = true;
+            transfer.TransferFinishedEvent += done;
+            start();
+            DateTime stop = DateTime.Now.AddSeconds(10);
+            while (!finished && DateTime.Now < stop)
+                System.Windows.Forms.Application.DoEvents();
+            transfer.TransferFinishedEvent -= done;
+            Assert.True(finished);
+        }
+
+        [Fact]
+        public void TransferRunsAgainAfterCancelUploadAndFailures()
+        {
+            string device = NewDir(), local = NewDir(), back = NewDir();
+            Directory.CreateDirectory(Path.Combine(device, "SDS"));
+            string file = Path.Combine(local, "a.txt"), remote = Path.Combine(device, "SDS", "a.txt");
+            File.WriteAllText(file, "one");
+            string before = Environment.GetEnvironmentVariable("TOUCHSCREEN_DEVICE_DIR");
+            Environment.SetEnvironmentVariable("TOUCHSCREEN_DEVICE_DIR", device);
+            try
+            {
+                // A form installs the UI context the transfers post their events to.
+                new System.Windows.Forms.Form().Dispose();
+                RpcDataTransfer rpc = new RpcDataTransfer("127.0.0.1");
+                List<string> failed = new List<string>();
+                rpc.UnsuccessfulTransactionEvent += (s, e) => failed.Add(e.UnsuccessfulFile + Thread.CurrentThread.ManagedThreadId);
+                rpc.CancelTransfer();
+                Run(rpc, () => rpc.Upload(@"\SDS", new List<string> { file }));
+                Assert.Equal("one", File.ReadAllText(remote));
+                Run(rpc, () => rpc.Download(new List<string> { Path.Combine(@"\SDS", "none.txt"), Path.Combine(@"\SDS", "a.txt") }, back));
+                Assert.Equal("one", File.ReadAllText(Path.Combine(back, "a.txt")));
+                Assert.Equal(new[] { Path.Combine(@"\SDS", "none.txt") + Thread.CurrentThread.ManagedThreadId }, failed);
+                Run(rpc, () => rpc.DownloadFromDirectory(@"\NONE", back));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TOUCHSCREEN_DEVICE_DIR", before);
+            }
+        }
     }
 }

@@ -53,10 +53,6 @@ namespace XgaCSharp.DataTransfers
         //64-bit, allows us to handle larger file sizes
         private Int64 _bytesToTransfer = new Int64();
         private Boolean _overwrite;
-        /// <summary>
-        /// Upload sets Upload, but no Download method sets it back, so after one upload this object
-        /// keeps uploading.
-        /// </summary>
         private TransferDirection _transferDirection = TransferDirection.Download;
         private Boolean _cancelMe = false;
 
@@ -174,6 +170,7 @@ namespace XgaCSharp.DataTransfers
             // Downloads build their file lists from downloadPaths in the worker thread, not from
             // _filesToMove.
             downloadPaths = new DownloadPaths(remoteSourceFileList, localDestinationFolder);
+            _transferDirection = TransferDirection.Download;
             _overwrite = overwrite;
             // Returns right after starting the worker; results arrive only through events.
             InitializeTransfer(remoteSourceFileList, localDestinationFolder);
@@ -199,6 +196,7 @@ namespace XgaCSharp.DataTransfers
         {
             // DownloadPaths receives this object so it can list the remote directory.
             downloadPaths = new DownloadPaths(this, sourceDirectory, localDestinationFolder);
+            _transferDirection = TransferDirection.Download;
             _overwrite = overwrite;
             InitializeTransfer(sourceDirectory, localDestinationFolder);
         }
@@ -212,6 +210,7 @@ namespace XgaCSharp.DataTransfers
         {
             // The trailing true asks DownloadPaths for the sort-by-date listing.
             downloadPaths = new DownloadPaths(this, sourceDirectory, localDestinationFolder, true);
+            _transferDirection = TransferDirection.Download;
             _overwrite = overwrite;
             InitializeTransfer(sourceDirectory, localDestinationFolder);
         }
@@ -222,8 +221,8 @@ namespace XgaCSharp.DataTransfers
 
         public void Upload(string RemoteDestinationFolder, List<string> LocalSourceFileList)
         {
-            // _overwrite is not reset here, so it keeps the value from an earlier call.
             _transferDirection = TransferDirection.Upload;
+            _overwrite = false;
             InitializeTransfer(LocalSourceFileList, RemoteDestinationFolder);
         }
 
@@ -249,7 +248,8 @@ namespace XgaCSharp.DataTransfers
 
         public void CancelTransfer()
         {
-            // Checked only between files, so the file in progress still finishes.
+            // Checked only between files, so the file in progress still finishes; the next transfer
+            // clears it.
             _cancelMe = true;
         }
 
@@ -298,6 +298,7 @@ namespace XgaCSharp.DataTransfers
         /// </summary>
         private void Work()
         {
+            _cancelMe = false;
             ThreadStart ts1Start = new ThreadStart(bgTransfer_DoWork);
             Thread thread1 = new Thread(ts1Start);
             thread1.SetApartmentState(ApartmentState.STA);
@@ -305,7 +306,7 @@ namespace XgaCSharp.DataTransfers
             thread1.Start();
         }
 
-        private void ReportProgress(Events eventType, EventArgs args)
+        private void ReportProgress(Events eventType, object args)
         {
             // Post queues the callback rather than running it, so events arrive on the captured
             // context in order but after the worker has moved on.
@@ -417,20 +418,25 @@ namespace XgaCSharp.DataTransfers
         private void bgTransfer_DoWork()
         {
             // The Disconnect and finished report below happen whether or not the connection
-            // succeeded.
-            if (CheckConnection())
+            // succeeded, and after an exception in the transfer too.
+            try
             {
-                if (_transferDirection == TransferDirection.Download)
+                if (CheckConnection())
                 {
-                    ReportProgress(Events.GettingFileDescriptionsEvent, new EventArgs());
-                     Dictionary<string, List<string>> downloadDictionary= downloadPaths.GetDownloadDictionary();
-                    StartDownload(downloadDictionary);
+                    if (_transferDirection == TransferDirection.Download)
+                    {
+                        ReportProgress(Events.GettingFileDescriptionsEvent, new EventArgs());
+                         Dictionary<string, List<string>> downloadDictionary= downloadPaths.GetDownloadDictionary();
+                        StartDownload(downloadDictionary);
+                    }
+                    else
+                        StartUpload();
                 }
-                else
-                    StartUpload();
             }
-            // An exception thrown earlier in the worker skips this call, so TransferFinished is
-            // never raised in that case.
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+            }
             bgTransfer_RunWorkerCompleted();
         }
 
@@ -563,12 +569,9 @@ namespace XgaCSharp.DataTransfers
                             }
                             else
                             {
-                                // These events are raised directly on the worker thread, unlike
-                                // the events that go through ReportProgress.
-                                if (UnsuccessfulTransactionEvent != null)
-                                    UnsuccessfulTransactionEvent(this, new UnsuccessfulTransactionEventArgs(RemoteFileName));
-                                if (TryConnection() == false && DisconnectedEvent != null)
-                                    DisconnectedEvent(this, new EventArgs());
+                                ReportProgress(Events.UnsuccessfulTransaction, new UnsuccessfulTransactionEventArgs(RemoteFileName));
+                                if (TryConnection() == false)
+                                    ReportProgress(Events.Disconnected, new EventArgs());
                             }
                         }
                     }
@@ -578,16 +581,15 @@ namespace XgaCSharp.DataTransfers
 
         private void StartUpload()
         {
+            // A running total of the files uploaded so far.
+            int copiedCount = 0;
             foreach (string localFile in _filesToMove)
             {
-                if ((_cancelMe == false) && localFile.Contains("\\"))
+                if ((_cancelMe == false) && localFile.Contains(Path.DirectorySeparatorChar.ToString()))
                 {
                     // The remote target is the destination folder joined with the local file name.
-                    string remoteFolder = Path.Combine(_fileDestination, localFile.Substring(localFile.LastIndexOf("\\") + 1));
+                    string remoteFolder = Path.Combine(_fileDestination, localFile.Substring(localFile.LastIndexOf(Path.DirectorySeparatorChar) + 1));
                     string sourceFile = localFile;
-                    // The count is reset for every file, so each report shows 0 or 1 rather than a
-                    // running total.
-                    int copiedCount = 0;
                     ReportProgress(Events.TransferProgressChanged, new TransferProgressChangedEventArgs(sourceFile, _transferDirection, _filesToMove, copiedCount, TransferStartingOrFinished.Starting));
                     TransferInfo transferInfo = UploadFile(localFile, remoteFolder, _overwrite);
                     if (transferInfo.TransferSuccessful)
@@ -597,10 +599,9 @@ namespace XgaCSharp.DataTransfers
                     }
                     else
                     {
-                        if (UnsuccessfulTransactionEvent != null)
-                            UnsuccessfulTransactionEvent(this, new UnsuccessfulTransactionEventArgs(localFile));
-                        if (TryConnection() == false && DisconnectedEvent != null)
-                            DisconnectedEvent(this, new EventArgs());
+                        ReportProgress(Events.UnsuccessfulTransaction, new UnsuccessfulTransactionEventArgs(localFile));
+                        if (TryConnection() == false)
+                            ReportProgress(Events.Disconnected, new EventArgs());
                     }
                 }
             }

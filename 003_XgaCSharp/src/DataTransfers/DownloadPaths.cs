@@ -128,7 +128,8 @@ namespace XgaCSharp.DataTransfers
             // Runs first, while the map is still empty, so its Add cannot clash with an existing
             // key. The newest local log file gets listed even though it exists locally, where
             // FileIsNeeded would skip it.
-            AddMostRecentFileToDownloadDictionary(downloadDictionary, activeFileNames);
+            if (activeFileNames != null)
+                AddMostRecentFileToDownloadDictionary(downloadDictionary, activeFileNames);
 
             if (activeFileNames != null)
             {
@@ -166,14 +167,14 @@ namespace XgaCSharp.DataTransfers
             {
                 string childDirectoryName = childDirectory.Name;
                 // Only seven-character names count, with "log" in them and an integer in the last
-                // four characters, e.g. "log2023" yields 2023.
+                // four characters, e.g. "log2023" yields 2023; the largest year is kept.
                 if (childDirectoryName.Length == 7)
                 {
                     string yearSuffix = childDirectoryName.Substring(3, 4);
                     int yearNumber;
                     if (childDirectoryName.Contains("log") && int.TryParse(yearSuffix, out yearNumber))
                     {
-                        mostRecentLogDirectoryYear = yearNumber;
+                        mostRecentLogDirectoryYear = Math.Max(mostRecentLogDirectoryYear, yearNumber);
                     }
                 }
             }

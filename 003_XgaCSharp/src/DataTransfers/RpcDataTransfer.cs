@@ -44,10 +44,17 @@ namespace XgaCSharp.DataTransfers
             {
                 TryConnection();
                 // The full listing can be slow, so the read timeout is raised for this one call
-                // and then set back to 10 seconds.
+                // and then set back to 10 seconds, even when the call throws.
                 rpc.SetReadTimeout(60000);  // 1 minute
-                List<FileDescription> list = (List<FileDescription>)rpc.RPC(typeof(List<FileDescription>), "GetSubFolderFileList", remoteDirectory);
-                rpc.SetReadTimeout(10000);  // 10 seconds
+                List<FileDescription> list;
+                try
+                {
+                    list = (List<FileDescription>)rpc.RPC(typeof(List<FileDescription>), "GetSubFolderFileList", remoteDirectory);
+                }
+                finally
+                {
+                    rpc.SetReadTimeout(10000);  // 10 seconds
+                }
                 foreach (FileDescription file in list)
                 {
                     files.Add(new FileName(file.FilePath));
