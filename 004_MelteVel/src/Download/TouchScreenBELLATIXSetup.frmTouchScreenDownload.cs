@@ -291,8 +291,8 @@ namespace MelteVel.Download {
         }
 
         /// <summary>
-        /// Transfer events can arrive on a worker thread. In that case the call is re-run on the UI
-        /// thread and this call returns.
+        /// Transfer events are posted to the UI thread; a call from any other thread is re-run on
+        /// the UI thread and this call returns.
         /// </summary>
         public void UnsuccessfulTransaction(object sender, XgaCSharp.DataTransfers.UnsuccessfulTransactionEventArgs e) {
             if (this.InvokeRequired) {
