@@ -22,6 +22,7 @@ namespace MelteVel.Tests
         private readonly Timer _answer;
         private readonly frmMain _main;
         private XGA _xga;
+        private static Exception _dialogError;
 
         public MainWindowTests()
         {
@@ -54,6 +55,9 @@ namespace MelteVel.Tests
             File.Delete(_config);
             foreach (string d in Directory.GetDirectories(MelteVelModule.InstrumentsPath, "MAIN0*"))
                 Directory.Delete(d, true);
+            Exception error = _dialogError;
+            _dialogError = null;
+            Assert.Null(error);
         }
 
         private static object Get(object o, string name)
@@ -99,7 +103,11 @@ namespace MelteVel.Tests
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && match(f) && seen.Add(f)).ToList())
-                    f.BeginInvoke(act, f);
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        // A dialog's failure closes it and fails the test, where Mono's error box would wait.
+                        try { act(f); } catch (Exception ex) { _dialogError = ex; f.Close(); }
+                    }));
             };
             t.Start();
             return t;
