@@ -125,14 +125,13 @@ namespace XgaCSharp.DataTransfers
 
             List<FileName> activeFileNames = dataTransfer.GetFileDescriptions(sourceDirectory);
             
-            // Runs first, while the map is still empty, so its Add cannot clash with an existing
-            // key. The newest local log file gets listed even though it exists locally, where
-            // FileIsNeeded would skip it.
-            if (activeFileNames != null)
-                AddMostRecentFileToDownloadDictionary(downloadDictionary, activeFileNames);
-
             if (activeFileNames != null)
             {
+                // Runs first, while the map is still empty, so its Add cannot clash with an existing
+                // key. The newest local log file gets listed even though it exists locally, where
+                // FileIsNeeded would skip it.
+                AddMostRecentFileToDownloadDictionary(downloadDictionary, activeFileNames);
+
                 foreach (FileName file in activeFileNames)
                 {
                     // Keys only match those built in AddMostRecentFileToDownloadDictionary when
