@@ -48,13 +48,10 @@ namespace DraroNix
                 if (byteImage == null)
                     return null;
                 
-                Bitmap bitmapImage;
                 // GDI+ reads the stream for the Bitmap's whole life, so the stream is left open with it.
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(byteImage);
                 // Every read decodes a new Bitmap, which the caller owns and disposes.
-                bitmapImage = new Bitmap(ms);
-
-                return bitmapImage;
+                return new Bitmap(ms);
             }
             set
             {

@@ -69,10 +69,10 @@ namespace DraroNix
 
       [Category("Language")]
       [DefaultValue("")]
-      public void SetLanguagePhrase(Control client_control, string tool_tip)
+      public void SetLanguagePhrase(Control client_control, string phrase)
       {
         ClientInfo client_info = GetClientInfo(client_control);
-        client_info.LanguagePhrase = tool_tip;
+        client_info.LanguagePhrase = phrase;
         AddOrRemoveIfNecessary(client_control, client_info);
       }
 

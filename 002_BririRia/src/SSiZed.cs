@@ -1,7 +1,0 @@
-namespace BririRia
-{
-    /// <summary>
-    /// The chart control under the name its users give it.
-    /// </summary>
-    public class SSiZed : BrasaTecZed { }
-}
