@@ -30,16 +30,16 @@ namespace BririRia {
                 // The old control is unhooked before the swap, so a replaced control no longer
                 // raises zoom events here. A fresh delegate still removes the earlier one because
                 // delegates compare by target and method.
-                ZedGraphControl.ZoomEventHandler value2 = new ZedGraphControl.ZoomEventHandler(ZedGraphControl1_ZoomEvent);
+                ZedGraphControl.ZoomEventHandler handler = new ZedGraphControl.ZoomEventHandler(ZedGraphControl1_ZoomEvent);
                 if (_ZedGraphControl1 != null)
                 {
-                    _ZedGraphControl1.ZoomEvent -= value2;
+                    _ZedGraphControl1.ZoomEvent -= handler;
                 }
 
                 _ZedGraphControl1 = value;
                 if (_ZedGraphControl1 != null)
                 {
-                    _ZedGraphControl1.ZoomEvent += value2;
+                    _ZedGraphControl1.ZoomEvent += handler;
                 }
 
             }
@@ -75,16 +75,16 @@ namespace BririRia {
             {
                 // Same unhook-then-hook order as ZedGraphControl1, so a replaced cursor stops
                 // reporting moves.
-                GraphCursor.CursorMovedEventHandler value2 = new GraphCursor.CursorMovedEventHandler(graphCursor_CursorMoved);
+                GraphCursor.CursorMovedEventHandler handler = new GraphCursor.CursorMovedEventHandler(graphCursor_CursorMoved);
                 if (_graphCursor != null)
                 {
-                    _graphCursor.CursorMoved -= value2;
+                    _graphCursor.CursorMoved -= handler;
                 }
 
                 _graphCursor = value;
                 if (_graphCursor != null)
                 {
-                    _graphCursor.CursorMoved += value2;
+                    _graphCursor.CursorMoved += handler;
                 }
 
             }
@@ -153,7 +153,6 @@ namespace BririRia {
             y.Title.FontSpec.Size = 7.0F;
             y.Tag = tag;
 
-            y = null;
             return idx;
         }
         /// <summary>
@@ -163,7 +162,7 @@ namespace BririRia {
         {
             foreach (YAxis a in GraphControl.GraphPane.YAxisList)
             {
-                if (a.Scale.Min == min & a.Scale.Max == max)
+                if (a.Scale.Min == min && a.Scale.Max == max)
                 {
                     return a;
                 }

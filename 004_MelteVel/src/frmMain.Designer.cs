@@ -31,7 +31,7 @@ namespace MelteVel
 		internal System.Windows.Forms.ToolStripButton btnDownload;
 		internal System.Windows.Forms.ToolStripSeparator ToolStripSeparator1;
 		internal System.Windows.Forms.ToolStripButton btnGrid;
-		internal BririRia.SSiZed SSiZed1;
+		internal BririRia.BrasaTecZed SSiZed1;
 		internal System.Windows.Forms.ComboBox cmbRange;
 		internal System.Windows.Forms.TableLayoutPanel TableLayoutPanel1;
 		internal System.Windows.Forms.Button btnRealTime;
@@ -116,7 +116,7 @@ namespace MelteVel
 			this.btnForward = new System.Windows.Forms.Button();
 			this.cmbRange = new System.Windows.Forms.ComboBox();
 			this.btnBack = new System.Windows.Forms.Button();
-			this.SSiZed1 = new BririRia.SSiZed();
+			this.SSiZed1 = new BririRia.BrasaTecZed();
 			this.ToolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.menuFile = new System.Windows.Forms.ToolStripButton();
 			this.btnDownload = new System.Windows.Forms.ToolStripButton();
@@ -518,8 +518,8 @@ namespace MelteVel
 			this.SSiZed1.Name = "SSiZed1";
 			this.SSiZed1.Size = new System.Drawing.Size(683, 322);
 			this.SSiZed1.TabIndex = 3;
-			this.SSiZed1.CursorMoved += new BririRia.SSiZed.CursorMovedEventHandler(this.SSiZed1_CursorMoved);
-			this.SSiZed1.GraphZoomPan += new BririRia.SSiZed.GraphZoomPanEventHandler(this.SSiZed1_GraphZoomPan);
+			this.SSiZed1.CursorMoved += new BririRia.BrasaTecZed.CursorMovedEventHandler(this.SSiZed1_CursorMoved);
+			this.SSiZed1.GraphZoomPan += new BririRia.BrasaTecZed.GraphZoomPanEventHandler(this.SSiZed1_GraphZoomPan);
 			//
 			//ToolStrip1
 			//

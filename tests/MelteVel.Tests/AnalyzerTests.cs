@@ -201,7 +201,7 @@ namespace MelteVel.Tests
             MainDownload(m);
             var grid = (DataGridView)Get(m, "gridSurveys");
             Assert.Equal(3, grid.Rows.Count);
-            var chart = ((BririRia.SSiZed)Get(m, "SSiZed1")).GraphControl.GraphPane;
+            var chart = ((BririRia.BrasaTecZed)Get(m, "SSiZed1")).GraphControl.GraphPane;
             Assert.Contains(chart.CurveList, c => c.Points.Count > 0);
             var session = (BELLATIXSurveyRecord)grid.Rows[0].Tag;
             m.gridSurveys_CellMouseDoubleClick(grid, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));

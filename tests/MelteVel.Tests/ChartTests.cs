@@ -20,7 +20,7 @@ namespace MelteVel.Tests
         {
             using (var form = new Form { Size = new Size(600, 400) })
             {
-                var chart = new SSiZed { Dock = DockStyle.Fill };
+                var chart = new BrasaTecZed { Dock = DockStyle.Fill };
                 form.Controls.Add(chart);
                 form.Show();
                 chart.ClearYAxis();

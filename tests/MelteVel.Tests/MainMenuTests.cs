@@ -91,7 +91,7 @@ namespace MelteVel.Tests
         public void ChartPrintsAPagePreviewsAndStaysAsBefore()
         {
             frmMain m = Charted();
-            var pane = ((BririRia.SSiZed)Get(m, "SSiZed1")).GraphControl.GraphPane;
+            var pane = ((BririRia.BrasaTecZed)Get(m, "SSiZed1")).GraphControl.GraphPane;
             Func<string> axes = () => string.Join("|", pane.YAxisList.Select(a => a.Title.Text)) + pane.CurveList.Count;
             string before = axes();
             string job;

@@ -85,7 +85,7 @@ namespace MelteVel.Tests
         private object Main(string name) { return Get(_main, name); }
         private ToolStripComboBox Combo { get { return (ToolStripComboBox)Main("cmbInstruments"); } }
         private DataGridView Grid { get { return (DataGridView)Main("gridVisibleTrends"); } }
-        private GraphPane Pane { get { return ((BririRia.SSiZed)Main("SSiZed1")).GraphControl.GraphPane; } }
+        private GraphPane Pane { get { return ((BririRia.BrasaTecZed)Main("SSiZed1")).GraphControl.GraphPane; } }
         private DateTime Start { get { return (DateTime)Main("lastStart"); } }
         private DateTime End { get { return (DateTime)Main("lastEnd"); } }
 
@@ -169,7 +169,7 @@ namespace MelteVel.Tests
         [Fact]
         public void CursorZoomPanRestore()
         {
-            var chart = (BririRia.SSiZed)Main("SSiZed1");
+            var chart = (BririRia.BrasaTecZed)Main("SSiZed1");
             var cursor = chart.Graph_Cursor;
             // The label reads the minute under the line; that minute is returned.
             Func<DateTime> labelReadsLine = () =>
@@ -274,7 +274,7 @@ namespace MelteVel.Tests
             Assert.Equal(205, Curve(stack).Points[0].Y);
             Assert.Equal(2 * 159 + 5, Curve(stack).Points[59].Y);
             // The line dragged to the span's start, where the special value lies.
-            var cursor = ((BririRia.SSiZed)Main("SSiZed1")).Graph_Cursor;
+            var cursor = ((BririRia.BrasaTecZed)Main("SSiZed1")).Graph_Cursor;
             Mouse(cursor, "OnMouseDown", 0, 5);
             Mouse(cursor, "OnMouseMove", -cursor.Left, 5);
             Pump();

@@ -205,7 +205,7 @@ namespace MelteVel.Tests
             DateTime shown = Field<DateTime>(m, "lastEnd");
             typeof(frmMain).GetField("lastupdate", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, DateTime.Now.AddMinutes(-1));
             Pump(() => Field<DateTime>(m, "lastEnd") > shown);
-            Assert.Contains(Field<BririRia.SSiZed>(m, "SSiZed1").GraphControl.GraphPane.CurveList, c => Enumerable.Range(0, c.Points.Count).Any(i => c.Points[i].Y > 0));
+            Assert.Contains(Field<BririRia.BrasaTecZed>(m, "SSiZed1").GraphControl.GraphPane.CurveList, c => Enumerable.Range(0, c.Points.Count).Any(i => c.Points[i].Y > 0));
             button.Checked = false;
             m.btnRealTme_Click(button, EventArgs.Empty);
             m.Close();
