@@ -577,11 +577,11 @@ namespace MelteVel
             for (int i = 0; i <= 15; i++)
             {
                 endpoint = offset + (i * 25);
-                string opName = optionsFileContents.Substring(endpoint, 25);
-                opName = opName.Trim('\0').Trim();
-                if ((opName.Length > 0))
+                string name = optionsFileContents.Substring(endpoint, 25);
+                name = name.Trim('\0').Trim();
+                if ((name.Length > 0))
                 {
-                    lstEquipmentNames.Items.Add(opName);
+                    lstEquipmentNames.Items.Add(name);
                 }
             }
 
@@ -601,11 +601,11 @@ namespace MelteVel
             for (int i = 0; i <= 15; i++)
             {
                 endpoint = offset + (i * 25);
-                string opName = optionsFileContents.Substring(endpoint, 25);
-                opName = opName.Trim('\0').Trim();
-                if ((opName.Length > 0))
+                string note = optionsFileContents.Substring(endpoint, 25);
+                note = note.Trim('\0').Trim();
+                if ((note.Length > 0))
                 {
-                    lstNotes.Items.Add(opName);
+                    lstNotes.Items.Add(note);
                 }
             }
         }
