@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using DraroNix;
 using BririRia;
-using DataRepository = MelteVel.DataRepository;
-using Expression = MelteVel.Expression;
 using Microsoft.Win32;
 using System.Xml.Serialization;
 using System.Drawing;
@@ -172,7 +170,7 @@ namespace MelteVel
                 }
                 // Samples are taken as one minute apart starting at _startTime, so index 3 plots
                 // at start plus 3 minutes as an OLE date.
-                OutList.Add(DataRepository._startTime.AddMinutes((double)i).ToOADate(), yValue);
+                OutList.Add(DataRepository._startTime.AddMinutes(i).ToOADate(), yValue);
             }
             return OutList;
         }

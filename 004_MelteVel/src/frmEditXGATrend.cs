@@ -670,7 +670,7 @@ namespace MelteVel
 			{
 				object[] Row = { 0, "" };
 				Row[0] = Val;
-				Row[1] = (string)(_trend.SpecialValues[Val].ToString());
+				Row[1] = _trend.SpecialValues[Val].ToString();
 				gridSpecial.Rows.Add(Row);
 			}
 		}
