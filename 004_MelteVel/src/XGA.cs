@@ -46,8 +46,7 @@ namespace MelteVel {
             string pathToDatabase = System.IO.Path.Combine(Folder, DATABASE_FILE_NAME);
             // The database path is turned into a connection string, so it must point at the file
             // inside this instrument's folder.
-            PGADAL bellatix = new PGADAL("DataSource=" + pathToDatabase);
-            return bellatix;
+            return new PGADAL("DataSource=" + pathToDatabase);
         }
 
         public enum XGAModelType
@@ -180,7 +179,7 @@ namespace MelteVel {
         /// </summary>
         public XGATemplate TemplateFromDisk()
         {
-            object result = null;
+            XGATemplate result = null;
             string path = System.IO.Path.Combine(Folder, "Template.xml");
             if (File.Exists(path))
             {
@@ -188,7 +187,7 @@ namespace MelteVel {
                 FileStream fs = new FileStream(path, FileMode.Open);
                 try
                 {
-                    result = xs.Deserialize(fs);
+                    result = (XGATemplate)xs.Deserialize(fs);
                 }
                 catch (Exception)
                 {
@@ -201,8 +200,8 @@ namespace MelteVel {
             }
             if (result == null)
                 result = TemplateModule.GetDefaultTemplate(this.Model);
-            _template = (XGATemplate)result;
-            return (XGATemplate)result;
+            _template = result;
+            return result;
         }
 
         /// <summary>
