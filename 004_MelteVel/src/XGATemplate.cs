@@ -61,11 +61,11 @@ namespace MelteVel
         /// </summary>
         private bool DataReqContains(List<DataRequirement> reqlist, DataRequirement req)
         {
-            foreach (DataRequirement l in reqlist)
+            foreach (DataRequirement existing in reqlist)
             {
-                if (l.Channel == req.Channel) 
+                if (existing.Channel == req.Channel) 
                 {
-                    if (l.Slot == req.Slot)
+                    if (existing.Slot == req.Slot)
                     {
                         return true; 
                     }
