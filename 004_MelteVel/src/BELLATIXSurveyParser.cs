@@ -41,12 +41,12 @@ namespace MelteVel
                     return true;
 
                 string xmlPath = Path.Combine(Instrument.Folder, "surveys.xml");
-                XmlSerializer x = new XmlSerializer(typeof(List<BELLATIXSurveyRecord>));
+                XmlSerializer serializer = new XmlSerializer(typeof(List<BELLATIXSurveyRecord>));
                 List<BELLATIXSurveyRecord> sessions = new List<BELLATIXSurveyRecord>();
                 if (File.Exists(xmlPath))
                 {
                     using (FileStream f = new FileStream(xmlPath, FileMode.Open))
-                        sessions = (List<BELLATIXSurveyRecord>)x.Deserialize(f);
+                        sessions = (List<BELLATIXSurveyRecord>)serializer.Deserialize(f);
                 }
                 // A session already there (same start and test number) takes the newer reading,
                 // so a session that was open at the last download gets its end.
@@ -59,7 +59,7 @@ namespace MelteVel
                         sessions.Add(r);
                 }
                 using (FileStream f = new FileStream(xmlPath, FileMode.Create))
-                    x.Serialize(f, sessions);
+                    serializer.Serialize(f, sessions);
                 return true;
             }
             catch (Exception)
