@@ -1093,8 +1093,8 @@ namespace MelteVel
 		
 		public void SplitContainer2_Panel2_Resize(object sender, EventArgs e)
 		{
-			lblShowSessions.Left = Convert.ToInt32((SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2));
-			lblHideSessions.Left = Convert.ToInt32((SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2));
+			lblShowSessions.Left = (SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2);
+			lblHideSessions.Left = (SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2);
 			lblHideSessions.Top = SplitContainer2.Panel1.Height - lblHideSessions.Height;
 		}
 		public void frmMain_Resize(object sender, EventArgs e)
@@ -1192,12 +1192,11 @@ namespace MelteVel
 							trend.Name,
 							"-----"
 						};
-					object[] Rows = values;
-					int index = gridVisibleTrends.Rows.Add(Rows);
+					int index = gridVisibleTrends.Rows.Add(values);
 					gridVisibleTrends.Rows[index].Tag = trend;
 					//and change color
-					((System.Windows.Forms.DataGridViewTextBoxCell)gridVisibleTrends.Rows[index].Cells[0]).Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
-					((System.Windows.Forms.DataGridViewTextBoxCell)gridVisibleTrends.Rows[index].Cells[1]).Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
+					gridVisibleTrends.Rows[index].Cells[0].Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
+					gridVisibleTrends.Rows[index].Cells[1].Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
 
 					gridVisibleTrends.Rows[index].Cells[0].ToolTipText = trend.Description;
 
@@ -1305,10 +1304,9 @@ namespace MelteVel
 			if (cmbRange.SelectedIndex == -1)
 				return;
 			
-			DateTime dt = time;
 			DataRange range = (DataRange)cmbRange.SelectedItem;
 			DateTime st = time.AddMinutes(Convert.ToDouble(range.Minutes) * -1);
-			UpdateTrends(st, dt);
+			UpdateTrends(st, time);
 		}
 		
 
@@ -1320,15 +1318,13 @@ namespace MelteVel
 
 		private XGA GetCurrentInstrument()
 		{
-			XGA inst = (XGA)cmbInstruments.SelectedItem;
-			return inst;
+			return (XGA)cmbInstruments.SelectedItem;
 
 		}
 
 		private XGATemplate GetCurrentTemplate()
 		{
-			XGATemplate t = GetCurrentInstrument().Template;
-			return t;
+			return GetCurrentInstrument().Template;
 		}
 
 		
@@ -1346,7 +1342,7 @@ namespace MelteVel
                 XGATrend trend = (XGATrend)gridVisibleTrends.SelectedRows[0].Tag;
                 DateTime dt = t.LastChange;
 
-                ContextMenuStrip s = GetTrendMenu((XGATrend)gridVisibleTrends.SelectedRows[0].Tag);
+                ContextMenuStrip s = GetTrendMenu(trend);
                 if (trendMenu != null)
                     trendMenu.Dispose();
                 trendMenu = s;
@@ -1565,7 +1561,6 @@ namespace MelteVel
 				return;
 			}
 
-			double max = SSiZed1.GraphControl.GraphPane.YAxisList[0].Scale.Max;
 			AddNote(0, DraroNix.Language.Phrase("MAIN", "START"), CurrentSurvey.SurveyStart, false);
 			
 			int i = 1;
@@ -1831,7 +1826,7 @@ namespace MelteVel
 			//attempt to parse surveys here if instrument is BELLATIX
 			if (GetCurrentInstrument().Model == XGA.XGAModelType.BELLATIX && frm.DownloadFinished) {
 				BELLATIXSurveyParser p = new BELLATIXSurveyParser();
-				if (p.ParseAndSaveNewSurveys(GetCurrentInstrument()) == false) {
+				if (!p.ParseAndSaveNewSurveys(GetCurrentInstrument())) {
 					System.Windows.Forms.MessageBox.Show("Error parsing new surveys");
 				}
 			}
