@@ -781,7 +781,7 @@ namespace MelteVel
 			this.LanlaRo1.SetLanguagePhrase((Control)this, "TITLE");
 			this.Name = "frmMain";
 			this.Text = "TITLE";
-			this.Load += new System.EventHandler(Form1_Load);
+			this.Load += new System.EventHandler(frmMain_Load);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmMain_FormClosing);
 			this.Resize += new System.EventHandler(frmMain_Resize);
 			this.SplitContainer1.Panel1.ResumeLayout(false);
@@ -853,10 +853,10 @@ namespace MelteVel
 			showConnectedWorker.DoWork += ShowConnectedWorker_DoWork;
 			showConnectedWorker.RunWorkerCompleted += ShowConnectedWorker_RunWorkerCompleted;
 			
-			CursorUpdateTimer.Tick += girdUpdateTimer_tick;
+			CursorUpdateTimer.Tick += CursorUpdateTimer_Tick;
 			rtTimer.Tick += realtimetick;
 		}
-		public void Form1_Load(object sender, EventArgs e)
+		public void frmMain_Load(object sender, EventArgs e)
 		{
 			LoadStuff();
 		}
@@ -1085,7 +1085,7 @@ namespace MelteVel
 			SaveGraphImageAsToolStripMenuItem.Text = DraroNix.Language.Phrase("MAIN", "SAVE_GRAPH_IMAGE_AS");
 			LANGUAGEToolStripMenuItem.Text = Phrases.Instance.LanguageString;
 
-			MakeAboutItemVisable(DraroNix.Language.LanguageString == "en" || string.IsNullOrEmpty(DraroNix.Language.LanguageString));
+			MakeAboutItemVisible(DraroNix.Language.LanguageString == "en" || string.IsNullOrEmpty(DraroNix.Language.LanguageString));
 		}
 
 
@@ -1121,7 +1121,7 @@ namespace MelteVel
 			RequestGridUpdate();
 		}
 		
-		private void girdUpdateTimer_tick(object sender, EventArgs e)
+		private void CursorUpdateTimer_Tick(object sender, EventArgs e)
 		{
 			if (AwaitingGridUpdate) {
 				if (DataRepository.Channel1Data.Count == 0) {
@@ -1390,9 +1390,9 @@ namespace MelteVel
 		public void ShowTrendProperties(object sender, System.EventArgs e)
 		{
 			XGATrend trend = (XGATrend)((System.Windows.Forms.ToolStripMenuItem)sender).Tag;
-			frmEditXGATrend z = new frmEditXGATrend(trend);
-			z.ShowDialog();
-			if (z.Result == System.Windows.Forms.DialogResult.OK) {
+			frmEditXGATrend frm = new frmEditXGATrend(trend);
+			frm.ShowDialog();
+			if (frm.Result == System.Windows.Forms.DialogResult.OK) {
 				TemplateChanged();
 			}
 		}
@@ -1751,8 +1751,8 @@ namespace MelteVel
 
 		public void InstrumentSetupToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmConfigureInstruments x = new frmConfigureInstruments();
-			x.ShowDialog();
+			frmConfigureInstruments frm = new frmConfigureInstruments();
+			frm.ShowDialog();
 			LoadInstruments();
 		}
 
@@ -1819,8 +1819,8 @@ namespace MelteVel
 			frm.ShowDialog();
 			
 			if (My.Settings.Default.AutomaticBackup && System.IO.Directory.Exists(My.Settings.Default.AutomaticBackupPath)) {
-				string x1 = "\"" + System.Windows.Forms.Application.StartupPath + "\\Instruments\" \"" + My.Settings.Default.AutomaticBackupPath + "\" /s /y /q /d";
-				System.Diagnostics.Process.Start("xcopy", x1);
+				string xcopyArguments = "\"" + System.Windows.Forms.Application.StartupPath + "\\Instruments\" \"" + My.Settings.Default.AutomaticBackupPath + "\" /s /y /q /d";
+				System.Diagnostics.Process.Start("xcopy", xcopyArguments);
 			}
 			
 			//attempt to parse surveys here if instrument is BELLATIX
@@ -1989,7 +1989,7 @@ namespace MelteVel
 			My.Settings.Default.LanguageCode = t.Text;
 		}
 
-		private void MakeAboutItemVisable(bool visible)
+		private void MakeAboutItemVisible(bool visible)
 		{
 			foreach (object oItem in contextFileMenu.Items) {
 				if (oItem is ToolStripMenuItem) {
