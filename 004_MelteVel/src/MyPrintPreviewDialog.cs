@@ -55,7 +55,7 @@ namespace MelteVel
             myPrintButton.ImageIndex =0;
 
 
-            ToolStripItem[] itemList = new ToolStripItem[toolStrip.Items.Count - 1 + 1];
+            ToolStripItem[] itemList = new ToolStripItem[toolStrip.Items.Count];
             for (int i = 0; i < itemList.Length; i++)
             {
                 itemList[i] = toolStrip.Items[i];
@@ -63,24 +63,23 @@ namespace MelteVel
             // The items are cleared and re-added so the new print button comes first, where the
             // original one sat.
             toolStrip.Items.Clear();
-            var _with1 = toolStrip.Items;
-            _with1.Add(myPrintButton);
+            toolStrip.Items.Add(myPrintButton);
             for (int i = 0; i < itemList.Length; i++)
             {
                 toolStrip.Items.Add(itemList[i]);
             }
 
-            toolStrip.ItemClicked += new ToolStripItemClickedEventHandler(toolBar1_Click);
+            toolStrip.ItemClicked += new ToolStripItemClickedEventHandler(toolStrip_ItemClicked);
                                    
         }
 
-        private void toolBar1_Click(System.Object sender, ToolStripItemClickedEventArgs eventargs)
+        private void toolStrip_ItemClicked(System.Object sender, ToolStripItemClickedEventArgs eventargs)
         {
 
             // Clicks on every other toolstrip item keep their built-in handling.
             if (ReferenceEquals(eventargs.ClickedItem, myPrintButton))
             {
-                //The ToolBar's ButtonClick event has occurred for the Print button.
+                //The ToolStrip's ItemClicked event has occurred for the Print button.
                 PrintWithDialog();
             }
 
