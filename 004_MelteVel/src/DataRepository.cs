@@ -134,7 +134,7 @@ namespace MelteVel
             DataCount = dataCount;
             // One row per minute, start and end inclusive, and one column per requirement in
             // request order.
-            short[,] dataArray = new short[dataCount + 1, DataRequirements.Count - 1 + 1];
+            short[,] dataArray = new short[dataCount + 1, DataRequirements.Count];
             // Total cells in dataArray, e.g. 3 requirements over 90 minutes gives 3 * 91 = 273.
             int dataLength = DataRequirements.Count * (dataCount + 1);
         
@@ -174,18 +174,18 @@ namespace MelteVel
             {
                 // The dictionary is keyed by slot alone, so two requirements with the same slot on
                 // different channels share one array and the later column overwrites the earlier.
-                int currentSlot = DataRequirements[i].Slot;
-                if(!Channel1Data.ContainsKey((short)(currentSlot)))
+                short currentSlot = DataRequirements[i].Slot;
+                if(!Channel1Data.ContainsKey(currentSlot))
                 {
                     short[] currentSlotData = new short[dataCount + 1];
-                    Channel1Data.Add((short)(currentSlot), currentSlotData);
+                    Channel1Data.Add(currentSlot, currentSlotData);
                 }
 
                 // Copies column i of the fetched grid into the slot's array, one reading per
                 // minute.
                 for (int j = 0; j <= dataArray.GetLength(0) - 1; j++)
                 {
-                    Channel1Data[(short)(currentSlot)][j] = dataArray[j, i];
+                    Channel1Data[currentSlot][j] = dataArray[j, i];
                 }
             }
         }
