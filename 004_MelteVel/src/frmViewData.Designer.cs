@@ -273,28 +273,28 @@ namespace MelteVel
             using (var fs = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite))
             using (var myWriter = new System.IO.StreamWriter(fs))
             {
-                string headerText = "Date & Time" + seperator;
+                string lineText = "Date & Time" + seperator;
                 for (int i = 1; i <= dgData.Columns.Count - 1; i++)
                 {
-                    headerText += field(this.dgData.Columns[i].HeaderText);
+                    lineText += field(this.dgData.Columns[i].HeaderText);
                     if (i < dgData.Columns.Count - 1)
                     {
-                        headerText += seperator;
+                        lineText += seperator;
                     }
                 }
-                myWriter.WriteLine(headerText);
+                myWriter.WriteLine(lineText);
                 for (int i = 0; i <= dgData.Rows.Count - 1; i++)
                 {
-                    headerText = "";
+                    lineText = "";
                     for (int j = 0; j <= dgData.Columns.Count - 1; j++)
                     {
-                        headerText += field(dgData.Rows[i].Cells[j].Value.ToString());
+                        lineText += field(dgData.Rows[i].Cells[j].Value.ToString());
                         if (j < dgData.Columns.Count - 1)
                         {
-                            headerText += seperator;
+                            lineText += seperator;
                         }
                     }
-                    myWriter.WriteLine(headerText);
+                    myWriter.WriteLine(lineText);
                 }
             }
         }
