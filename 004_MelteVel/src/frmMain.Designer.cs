@@ -781,7 +781,7 @@ namespace MelteVel
 			this.LanlaRo1.SetLanguagePhrase((Control)this, "TITLE");
 			this.Name = "frmMain";
 			this.Text = "TITLE";
-			this.Load += new System.EventHandler(Form1_Load);
+			this.Load += new System.EventHandler(frmMain_Load);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmMain_FormClosing);
 			this.Resize += new System.EventHandler(frmMain_Resize);
 			this.SplitContainer1.Panel1.ResumeLayout(false);
@@ -853,10 +853,10 @@ namespace MelteVel
 			showConnectedWorker.DoWork += ShowConnectedWorker_DoWork;
 			showConnectedWorker.RunWorkerCompleted += ShowConnectedWorker_RunWorkerCompleted;
 			
-			CursorUpdateTimer.Tick += girdUpdateTimer_tick;
+			CursorUpdateTimer.Tick += CursorUpdateTimer_Tick;
 			rtTimer.Tick += realtimetick;
 		}
-		public void Form1_Load(object sender, EventArgs e)
+		public void frmMain_Load(object sender, EventArgs e)
 		{
 			LoadStuff();
 		}
@@ -1085,7 +1085,7 @@ namespace MelteVel
 			SaveGraphImageAsToolStripMenuItem.Text = DraroNix.Language.Phrase("MAIN", "SAVE_GRAPH_IMAGE_AS");
 			LANGUAGEToolStripMenuItem.Text = Phrases.Instance.LanguageString;
 
-			MakeAboutItemVisable(DraroNix.Language.LanguageString == "en" || string.IsNullOrEmpty(DraroNix.Language.LanguageString));
+			MakeAboutItemVisible(DraroNix.Language.LanguageString == "en" || string.IsNullOrEmpty(DraroNix.Language.LanguageString));
 		}
 
 
@@ -1093,8 +1093,8 @@ namespace MelteVel
 		
 		public void SplitContainer2_Panel2_Resize(object sender, EventArgs e)
 		{
-			lblShowSessions.Left = Convert.ToInt32((SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2));
-			lblHideSessions.Left = Convert.ToInt32((SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2));
+			lblShowSessions.Left = (SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2);
+			lblHideSessions.Left = (SplitContainer2.Panel2.Width / 2) - (lblShowSessions.Width / 2);
 			lblHideSessions.Top = SplitContainer2.Panel1.Height - lblHideSessions.Height;
 		}
 		public void frmMain_Resize(object sender, EventArgs e)
@@ -1121,7 +1121,7 @@ namespace MelteVel
 			RequestGridUpdate();
 		}
 		
-		private void girdUpdateTimer_tick(object sender, EventArgs e)
+		private void CursorUpdateTimer_Tick(object sender, EventArgs e)
 		{
 			if (AwaitingGridUpdate) {
 				if (DataRepository.Channel1Data.Count == 0) {
@@ -1192,12 +1192,11 @@ namespace MelteVel
 							trend.Name,
 							"-----"
 						};
-					object[] Rows = values;
-					int index = gridVisibleTrends.Rows.Add(Rows);
+					int index = gridVisibleTrends.Rows.Add(values);
 					gridVisibleTrends.Rows[index].Tag = trend;
 					//and change color
-					((System.Windows.Forms.DataGridViewTextBoxCell)gridVisibleTrends.Rows[index].Cells[0]).Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
-					((System.Windows.Forms.DataGridViewTextBoxCell)gridVisibleTrends.Rows[index].Cells[1]).Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
+					gridVisibleTrends.Rows[index].Cells[0].Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
+					gridVisibleTrends.Rows[index].Cells[1].Style.ForeColor = System.Drawing.Color.FromArgb(trend.ColorINT);
 
 					gridVisibleTrends.Rows[index].Cells[0].ToolTipText = trend.Description;
 
@@ -1305,10 +1304,9 @@ namespace MelteVel
 			if (cmbRange.SelectedIndex == -1)
 				return;
 			
-			DateTime dt = time;
 			DataRange range = (DataRange)cmbRange.SelectedItem;
 			DateTime st = time.AddMinutes(Convert.ToDouble(range.Minutes) * -1);
-			UpdateTrends(st, dt);
+			UpdateTrends(st, time);
 		}
 		
 
@@ -1320,15 +1318,13 @@ namespace MelteVel
 
 		private XGA GetCurrentInstrument()
 		{
-			XGA inst = (XGA)cmbInstruments.SelectedItem;
-			return inst;
+			return (XGA)cmbInstruments.SelectedItem;
 
 		}
 
 		private XGATemplate GetCurrentTemplate()
 		{
-			XGATemplate t = GetCurrentInstrument().Template;
-			return t;
+			return GetCurrentInstrument().Template;
 		}
 
 		
@@ -1346,7 +1342,7 @@ namespace MelteVel
                 XGATrend trend = (XGATrend)gridVisibleTrends.SelectedRows[0].Tag;
                 DateTime dt = t.LastChange;
 
-                ContextMenuStrip s = GetTrendMenu((XGATrend)gridVisibleTrends.SelectedRows[0].Tag);
+                ContextMenuStrip s = GetTrendMenu(trend);
                 if (trendMenu != null)
                     trendMenu.Dispose();
                 trendMenu = s;
@@ -1394,9 +1390,9 @@ namespace MelteVel
 		public void ShowTrendProperties(object sender, System.EventArgs e)
 		{
 			XGATrend trend = (XGATrend)((System.Windows.Forms.ToolStripMenuItem)sender).Tag;
-			frmEditXGATrend z = new frmEditXGATrend(trend);
-			z.ShowDialog();
-			if (z.Result == System.Windows.Forms.DialogResult.OK) {
+			frmEditXGATrend frm = new frmEditXGATrend(trend);
+			frm.ShowDialog();
+			if (frm.Result == System.Windows.Forms.DialogResult.OK) {
 				TemplateChanged();
 			}
 		}
@@ -1565,7 +1561,6 @@ namespace MelteVel
 				return;
 			}
 
-			double max = SSiZed1.GraphControl.GraphPane.YAxisList[0].Scale.Max;
 			AddNote(0, DraroNix.Language.Phrase("MAIN", "START"), CurrentSurvey.SurveyStart, false);
 			
 			int i = 1;
@@ -1756,8 +1751,8 @@ namespace MelteVel
 
 		public void InstrumentSetupToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmConfigureInstruments x = new frmConfigureInstruments();
-			x.ShowDialog();
+			frmConfigureInstruments frm = new frmConfigureInstruments();
+			frm.ShowDialog();
 			LoadInstruments();
 		}
 
@@ -1824,14 +1819,14 @@ namespace MelteVel
 			frm.ShowDialog();
 			
 			if (My.Settings.Default.AutomaticBackup && System.IO.Directory.Exists(My.Settings.Default.AutomaticBackupPath)) {
-				string x1 = "\"" + System.Windows.Forms.Application.StartupPath + "\\Instruments\" \"" + My.Settings.Default.AutomaticBackupPath + "\" /s /y /q /d";
-				System.Diagnostics.Process.Start("xcopy", x1);
+				string xcopyArguments = "\"" + System.Windows.Forms.Application.StartupPath + "\\Instruments\" \"" + My.Settings.Default.AutomaticBackupPath + "\" /s /y /q /d";
+				System.Diagnostics.Process.Start("xcopy", xcopyArguments);
 			}
 			
 			//attempt to parse surveys here if instrument is BELLATIX
 			if (GetCurrentInstrument().Model == XGA.XGAModelType.BELLATIX && frm.DownloadFinished) {
 				BELLATIXSurveyParser p = new BELLATIXSurveyParser();
-				if (p.ParseAndSaveNewSurveys(GetCurrentInstrument()) == false) {
+				if (!p.ParseAndSaveNewSurveys(GetCurrentInstrument())) {
 					System.Windows.Forms.MessageBox.Show("Error parsing new surveys");
 				}
 			}
@@ -1994,7 +1989,7 @@ namespace MelteVel
 			My.Settings.Default.LanguageCode = t.Text;
 		}
 
-		private void MakeAboutItemVisable(bool visible)
+		private void MakeAboutItemVisible(bool visible)
 		{
 			foreach (object oItem in contextFileMenu.Items) {
 				if (oItem is ToolStripMenuItem) {
