@@ -22,6 +22,6 @@ namespace MelteVel.TouchScreenBELLATIXSetup
         void viewLoader_LoadAddObjectView();
         void view_SetObjectNameList(List<String> list);
         List<string> model_GetObjectNameList();
-        void model_DeleteObject(string equipmentName);
+        void model_DeleteObject(string objectName);
     }
 }

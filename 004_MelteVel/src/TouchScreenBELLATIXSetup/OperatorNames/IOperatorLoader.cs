@@ -7,6 +7,6 @@ namespace MelteVel.TouchScreenBELLATIXSetup.OperatorNames
     {
         void LoadOperatorView();
         void LoadAddOperatorView();
-        void LoadUpdateOperatorView(string selectedEquipmentTypeName);
+        void LoadUpdateOperatorView(string selectedOperatorName);
     }
 }

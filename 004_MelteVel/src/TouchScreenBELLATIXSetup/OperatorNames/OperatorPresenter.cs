@@ -68,11 +68,11 @@ namespace MelteVel.TouchScreenBELLATIXSetup.OperatorNames
         }
 
         /// <summary>
-        /// The argument is an operator name even though the parameter is named for equipment types.
+        /// The argument is the operator name selected in the view.
         /// </summary>
-        public void model_DeleteObject(string equipmentTypeName)
+        public void model_DeleteObject(string operatorName)
         {
-            model.DeleteOperator(equipmentTypeName);
+            model.DeleteOperator(operatorName);
         }
     }
 

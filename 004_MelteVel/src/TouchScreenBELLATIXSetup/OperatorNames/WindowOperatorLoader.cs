@@ -39,11 +39,11 @@ namespace MelteVel.TouchScreenBELLATIXSetup.OperatorNames
         /// The name passed in is handed unchanged to the update presenter as the entry being
         /// edited.
         /// </summary>
-        public void LoadUpdateOperatorView(string selectedEquipmentTypeName)
+        public void LoadUpdateOperatorView(string selectedOperatorName)
         {
             using (FrmUpdateNameActive frm = new FrmUpdateNameActive())
             {
-                new UpdateOperatorDialogPresenter(model, frm, selectedEquipmentTypeName);
+                new UpdateOperatorDialogPresenter(model, frm, selectedOperatorName);
                 frm.ShowDialog();
             }
         }
