@@ -24,11 +24,11 @@ namespace MelteVel.TouchScreenBELLATIXSetup
 
             if (xga.IsActiveSync)
             {
-                if (xga.ActiveSyncConnected == true)
+                if (xga.ActiveSyncConnected)
                 {
                     dataTransfer = new RapiDataTransfer();
                 }
-                else if (xga.RpcConnected == true)
+                else if (xga.RpcConnected)
                 {
                     dataTransfer = new RpcDataTransfer(xga.IPAddress);
                 }
@@ -40,11 +40,11 @@ namespace MelteVel.TouchScreenBELLATIXSetup
             }
             else
             {
-                if (xga.RpcConnected == true)
+                if (xga.RpcConnected)
                 {
                     dataTransfer = new RpcDataTransfer(xga.IPAddress);
                 }
-                else if (xga.ActiveSyncConnected == true)
+                else if (xga.ActiveSyncConnected)
                 {
                     dataTransfer = new RapiDataTransfer();
                 }
@@ -59,8 +59,7 @@ namespace MelteVel.TouchScreenBELLATIXSetup
             // touchscreen base path with the same file name.
             string remoteFilePath = Path.Combine(xga.TouchScreenInfo.BasePath, DataBaseFileName);
             string localFilePath = Path.Combine(xga.Folder, DataBaseFileName);
-            bool currentState = dataTransfer.UploadFileReturnBool(localFilePath, remoteFilePath);
-            if (currentState == true)
+            if (dataTransfer.UploadFileReturnBool(localFilePath, remoteFilePath))
             {
                 MessageBox.Show("Database uploaded successfully");
             }
