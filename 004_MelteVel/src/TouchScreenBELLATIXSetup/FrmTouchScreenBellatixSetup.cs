@@ -181,9 +181,9 @@ namespace MelteVel.TouchScreenBELLATIXSetup
         public void SetOperatorNameList(List<string> list)
         {
             lstOperators.Items.Clear();
-            foreach (string el in list)
+            foreach (string name in list)
             {
-                lstOperators.Items.Add(el);
+                lstOperators.Items.Add(name);
             }
         }
 
