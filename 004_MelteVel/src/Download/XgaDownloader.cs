@@ -138,7 +138,7 @@ namespace MelteVel.Download
                 }
 
                 // An empty root listing is treated as a failed connection.
-                if (!Convert.ToBoolean(cnt > 0))
+                if (cnt <= 0)
                 {
                     DataDownloadWorker.ReportProgress(9, Language.Phrase("DOWNLOAD_DATA_STATUS", "COULD_NOT_CONNECT"));
                     return;
@@ -180,9 +180,9 @@ namespace MelteVel.Download
                     }
                 }
 
-                // Only model value 0 has its A drive listed; options.txt is fetched only when that
+                // Only a BELLATIX has its A drive listed; options.txt is fetched only when that
                 // listing exists.
-                if ((int)_instrument.Model == 0)
+                if (_instrument.Model == XGA.XGAModelType.BELLATIX)
                 {
                     List<DirectoryEnumResult> aDriveContents = GetDirectoryContents(ADriveDirectory);
                     FTPContents.Add(ADriveDirectory, aDriveContents);
