@@ -129,7 +129,7 @@ namespace MelteVel.Download {
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "DOWNLOADING_DATA";
-            this.Load += new System.EventHandler(frmDownload_Load);
+            this.Load += new System.EventHandler(frmTouchScreenDownload_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmTouchScreenDownload_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -153,7 +153,7 @@ namespace MelteVel.Download {
         /// <summary>
         /// The translations run first so the first log lines appear in the translated list.
         /// </summary>
-        public void frmDownload_Load(object sender, System.EventArgs e) {
+        public void frmTouchScreenDownload_Load(object sender, System.EventArgs e) {
             Globalization();
             TryDownload();
         }
