@@ -127,9 +127,9 @@ namespace MelteVel {
             }
             // The query is sent once per adapter found; if none is found, no query is sent at all
             // and only the finished event fires.
-            foreach (string i in localAddresses)
+            foreach (string adapterBroadcastIP in localAddresses)
             {
-                BroadcastIP = i;
+                BroadcastIP = adapterBroadcastIP;
                 try
                 {
                     socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
@@ -159,10 +159,10 @@ namespace MelteVel {
                                 rBuff = new byte[255];
                                 try
                                 {
-                                    EndPoint _tempRemoteEP = EP;
-                                    retstat = socket.ReceiveFrom(rBuff, ref _tempRemoteEP);
+                                    EndPoint remoteEP = EP;
+                                    retstat = socket.ReceiveFrom(rBuff, ref remoteEP);
                                     // rabbitEP holds the replying device's address; EP keeps the broadcast address.
-                                    rabbitEP = (IPEndPoint)_tempRemoteEP;
+                                    rabbitEP = (IPEndPoint)remoteEP;
                                 }
                                 catch (Exception)
                                 {
