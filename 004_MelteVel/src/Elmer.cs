@@ -79,7 +79,7 @@ namespace MelteVel {
         /// </summary>
         public void waitForSearchCompletion()
         {
-            while ((int)status != (int)elmerStatus.waiting)
+            while (status != elmerStatus.waiting)
                 Application.DoEvents();
         }
 
@@ -177,7 +177,6 @@ namespace MelteVel {
                     }
                     else
                     {
-                        retstat = -1;
                         MessageBox.Show("UDP Broadcast failed...");
                         return;
                     }
@@ -186,7 +185,7 @@ namespace MelteVel {
                 {
                     // Errors whose message contains "failed to respond" are expected at the end of
                     // a timeout and are not shown.
-                    if (e.Message.IndexOf("failed to respond") + 1 <= 0)
+                    if (e.Message.IndexOf("failed to respond") < 0)
                         MessageBox.Show(e.ToString());
                 }
                 finally
@@ -262,7 +261,7 @@ namespace MelteVel {
             Conversion.Hex(rBuff[11]);
             // An empty filter matches every reply. A reply still counts as found when its model is
             // blank, even though it is then not added.
-            if (foundRabbit && str.ToUpper().IndexOf(this.filter.ToUpper()) + 1 > 0)
+            if (foundRabbit && str.ToUpper().IndexOf(this.filter.ToUpper()) >= 0)
             {
                 Rabbit anotherRabbit = new Rabbit();
                 anotherRabbit.fullTextResponse = str;
