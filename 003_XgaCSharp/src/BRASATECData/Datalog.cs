@@ -37,8 +37,7 @@ namespace XgaCSharp.BRASATECData
         /// Marker for a missing value. Every hour buffer is filled with it before reading, so any
         /// slot a file does not supply keeps it.
         /// </summary>
-        private const short X8080 = unchecked(((short)(0 - ((1 << 15) - 128))));
-        private const short _8080 = unchecked(((short)(0 - ((1 << 15) - 128))));
+        private const short X8080 = unchecked((short)0x8080);
         private const int MAXCHANS = 128;
         /// <summary>
         /// Upper bound on slotmap entries scanned: 80 parameters for each of 128 channels, 10240 in
