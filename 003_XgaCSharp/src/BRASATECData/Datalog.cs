@@ -43,11 +43,7 @@ namespace XgaCSharp.BRASATECData
         /// Upper bound on slotmap entries scanned: 80 parameters for each of 128 channels, 10240 in
         /// all.
         /// </summary>
-        private const int MAXSLOTS = (NPARMS * 128);
-
-        static Datalog()
-        {
-        }
+        private const int MAXSLOTS = (NPARMS * MAXCHANS);
 
         /// <summary>
         /// Returns one shared instance and repoints both paths on every call, so a second caller
@@ -371,7 +367,7 @@ namespace XgaCSharp.BRASATECData
                     {
                         // Unrequested channels are passed over by adding 160 bytes for each logged
                         // one skipped since the last requested channel.
-                        hfile.Position = hfile.Position + 160*blanks;
+                        hfile.Position = hfile.Position + NBYTES*blanks;
                         blanks = 0;
                         lastbyte = 16;
                         lastbit = 16;
@@ -396,7 +392,7 @@ namespace XgaCSharp.BRASATECData
                             // did not resolve to it.
                             if ((bmpn != lastbyte) || (bmpi != lastbit))
                             {
-                                hfile.Position = hfile.Position + 160;
+                                hfile.Position = hfile.Position + NBYTES;
                             }
                             if ((bmpn == lastbyte) && (bmpi == lastbit)) //Which is where we need to be.
                             {
@@ -712,7 +708,7 @@ namespace XgaCSharp.BRASATECData
                                 for (; (tmp < StepCount(startminute, BitMap[i])); tmp++)
                                 {
                                     cnt = (short)(idx + getbits(j, ref cfile, 1));
-                                    if ((tmp == (short)0 && j == (short)16))
+                                    if ((tmp == 0 && j == 16))
                                     {
                                         absdiff = (short)(Math.Abs((cnt - idx)));
                                         o = Math.Abs(idx);
@@ -958,9 +954,7 @@ namespace XgaCSharp.BRASATECData
 
         private int HourOffsetToInt(byte[] data, int offset)
         {
-            int val = 0;
-            val = (Convert.ToInt32(data[offset]) * 65536) + (Convert.ToInt32(data[offset + 1]) * 256) + (Convert.ToInt32(data[offset + 2]));
-            return val;
+            return (Convert.ToInt32(data[offset]) * 65536) + (Convert.ToInt32(data[offset + 1]) * 256) + (Convert.ToInt32(data[offset + 2]));
         }
 
         private short makeword(byte b1, byte b2)
@@ -1132,8 +1126,7 @@ namespace XgaCSharp.BRASATECData
 
         private string AmericanTime(DateTime dt)
         {
-            int hour = dt.Hour;
-            return ((hour).ToString("00") + ":" + (dt.Minute).ToString("00"));
+            return ((dt.Hour).ToString("00") + ":" + (dt.Minute).ToString("00"));
         }
 
 
@@ -1147,7 +1140,7 @@ namespace XgaCSharp.BRASATECData
 
             public static DateTime ToSystem(DateTime UserDateTime)
             {
-                if (UTC == true)
+                if (UTC)
                 {
                     return UserDateTime.ToUniversalTime();
                 }
@@ -1159,7 +1152,7 @@ namespace XgaCSharp.BRASATECData
 
             public static DateTime ToUser(DateTime SystemDateTime)
             {
-                if (UTC == true)
+                if (UTC)
                 {
                     return SystemDateTime.ToLocalTime();
                 }
