@@ -451,7 +451,7 @@ namespace XgaCSharp.BRASATECData
             short i;
             short j;
             short k;
-            short startminute;
+            short minuteCount;
             short lastbyte;
             short lastbit;
             short mos;
@@ -461,9 +461,9 @@ namespace XgaCSharp.BRASATECData
             short cnt3;
             short cnt4;
             short tmp;
-            short tryy;
+            short slotIndex;
             short absdiff;
-            short idx;
+            short firstValue;
             short n;
             bool is_set;
             short o;
@@ -490,9 +490,9 @@ namespace XgaCSharp.BRASATECData
             {
                 return 0;
             }
-            // Despite its name, this holds the number of minutes in the hour. For example,
-            // firstmin 0 and lastmin 59 give 60.
-            startminute = (short)(lastmin - firstmin + 1);
+            // The number of minutes in the hour. For example, firstmin 0 and lastmin 59 give
+            // 60.
+            minuteCount = (short)(lastmin - firstmin + 1);
             hdcnt = 0;
             tmp = 0;
             for (i = 0; i < MAXSLOTS; i++)
@@ -586,7 +586,7 @@ namespace XgaCSharp.BRASATECData
                             continue;
                         }
                         cnt4++;
-                        idx = getbits(cnt4, ref cfile, 1);
+                        firstValue = getbits(cnt4, ref cfile, 1);
                         mode = getbits(2, ref cfile, 2);
                         if (mode == 0)
                         {
@@ -602,7 +602,7 @@ namespace XgaCSharp.BRASATECData
                             j = getbits(4, ref cfile, 2);
                             j = ((j == 0) ? (short)16 : j);
                             // Mode 3 skips StepCount*j bits without decoding them.
-                            getbits((short)(StepCount(startminute, BitMap[i]) * j), ref cfile, 3);
+                            getbits((short)(StepCount(minuteCount, BitMap[i]) * j), ref cfile, 3);
                         }
                     }
                     continue;
@@ -610,7 +610,7 @@ namespace XgaCSharp.BRASATECData
 
                 for (k = 0; k < mos; k++)     //MOS (128 for a standard xga)
                 {
-                    tryy = -1;
+                    slotIndex = -1;
                     cnt = (short)(((i + 1)) * 256 + k);
                     for (count = 0; count < MAXSLOTS; count++)
                     {
@@ -621,7 +621,7 @@ namespace XgaCSharp.BRASATECData
                         //{Only fill in the requested data}
                         if (cnt == slmap[count])
                         {
-                            tryy = count;
+                            slotIndex = count;
                             break;
                         }
                     }
@@ -634,13 +634,13 @@ namespace XgaCSharp.BRASATECData
                         cnt++;
                         // The first value is signed and cnt+1 bits wide, where cnt is the stored
                         // nibble.
-                        idx = getbits(cnt, ref cfile, 1);
+                        firstValue = getbits(cnt, ref cfile, 1);
                         n = (short)(min + BitMap[i]);
-                        if (tryy >= 0)
+                        if (slotIndex >= 0)
                         {
                             for (; (min < n); min++)
                             {
-                                SetValue(data, min * slotcnt + tryy, idx);
+                                SetValue(data, min * slotcnt + slotIndex, firstValue);
                             }
                         }
                         // Encodings: 0 stores run-length pairs of a 16-bit value and a 6-bit end
@@ -651,11 +651,11 @@ namespace XgaCSharp.BRASATECData
                         {
                             case 0: //Getting the number of same values in a row from channel file
                                 tmp = getbits(6, ref cfile, 2);
-                                if (tryy >= 0)
+                                if (slotIndex >= 0)
                                 {
                                     for (; (min < tmp); min++)
                                     {
-                                        SetValue(data, min * slotcnt + tryy, idx);
+                                        SetValue(data, min * slotcnt + slotIndex, firstValue);
                                     }
                                 }
                                 else
@@ -666,11 +666,11 @@ namespace XgaCSharp.BRASATECData
                                 {
                                     cnt = getbits(16, ref cfile, 1);
                                     tmp = (short)(tmp + getbits(6, ref cfile, 2));
-                                    if (tryy >= 0)
+                                    if (slotIndex >= 0)
                                     {
                                         for (; (min < tmp); min++)
                                         {
-                                            SetValue(data, min * slotcnt + tryy, cnt);
+                                            SetValue(data, min * slotcnt + slotIndex, cnt);
                                         }
                                     }
                                     else
@@ -685,17 +685,17 @@ namespace XgaCSharp.BRASATECData
                                 // A width field of 0 means 16 bits.
                                 j = (short)((j == 0) ? 16 : j);
                                 tmp = 0;
-                                cnt = idx;
-                                for (; (tmp < StepCount(startminute, BitMap[i])); tmp++)
+                                cnt = firstValue;
+                                for (; (tmp < StepCount(minuteCount, BitMap[i])); tmp++)
                                 {
                                     cnt += getbits(j, ref cfile, 1);
-                                    if (tryy >= 0)
+                                    if (slotIndex >= 0)
                                     {
                                         //this will fill in the correct bits of data
                                         n = (short)(min + BitMap[i]);
                                         for (; (min < n); min++)
                                         {
-                                            SetValue(data, min * slotcnt + tryy, cnt);
+                                            SetValue(data, min * slotcnt + slotIndex, cnt);
                                         }
                                     }
                                 }
@@ -705,25 +705,25 @@ namespace XgaCSharp.BRASATECData
                                 j = getbits(4, ref cfile, 2);
                                 j = (short)((j == 0) ? 16 : j);
                                 tmp = 0;
-                                for (; (tmp < StepCount(startminute, BitMap[i])); tmp++)
+                                for (; (tmp < StepCount(minuteCount, BitMap[i])); tmp++)
                                 {
-                                    cnt = (short)(idx + getbits(j, ref cfile, 1));
+                                    cnt = (short)(firstValue + getbits(j, ref cfile, 1));
                                     if ((tmp == 0 && j == 16))
                                     {
-                                        absdiff = (short)(Math.Abs((cnt - idx)));
-                                        o = Math.Abs(idx);
+                                        absdiff = (short)(Math.Abs((cnt - firstValue)));
+                                        o = Math.Abs(firstValue);
                                         if (absdiff < absdiff + 10 * o / 100 && absdiff > o - 10 * absdiff / 100)
                                         {
-                                            cnt = (short)(cnt - idx);
-                                            idx = 0;
+                                            cnt = (short)(cnt - firstValue);
+                                            firstValue = 0;
                                         }
                                     }
-                                    if (tryy >= 0)
+                                    if (slotIndex >= 0)
                                     {
                                         n = (short)(min + BitMap[i]);
                                         for (; (min < n); min++)
                                         {
-                                            SetValue(data, min * slotcnt + tryy, cnt);
+                                            SetValue(data, min * slotcnt + slotIndex, cnt);
                                         }
                                     }
                                 }
@@ -732,15 +732,15 @@ namespace XgaCSharp.BRASATECData
                         j = getbits(4, ref cfile, 2);
                         j = (short)((j == 0) ? 16 : j);
                         tmp = 0;
-                        for (; (tmp < StepCount(startminute, BitMap[i])); tmp++)
+                        for (; (tmp < StepCount(minuteCount, BitMap[i])); tmp++)
                         {
                             cnt = getbits(j, ref cfile, 1);
-                            if (tryy >= 0)
+                            if (slotIndex >= 0)
                             {
                                 n = (short)(min + BitMap[i]);
                                 for (; (min < n); min++)
                                 {
-                                    SetValue(data, min * slotcnt + tryy, cnt);
+                                    SetValue(data, min * slotcnt + slotIndex, cnt);
                                 }
                             }
                         }
@@ -977,9 +977,9 @@ namespace XgaCSharp.BRASATECData
         /// Number of stored steps after the first value. For example, 60 minutes at 5 minutes per
         /// value gives (60-1)/5 = 11. A step of 0 yields 0 so there is no division by zero.
         /// </summary>
-        private static int StepCount(short startminute, byte minutesPerValue)
+        private static int StepCount(short minuteCount, byte minutesPerValue)
         {
-            return (minutesPerValue == 0) ? 0 : (startminute - 1) / minutesPerValue;
+            return (minutesPerValue == 0) ? 0 : (minuteCount - 1) / minutesPerValue;
         }
 
         /// <summary>
