@@ -228,7 +228,7 @@ namespace XgaCSharp.BELLATIXClasses
                 success = (cmd.ExecuteNonQuery() > 0);
 
                 //Refresh our dictionary
-                if (success == true)
+                if (success)
                 {
                     this.CacheEquipment();
                 }
@@ -282,7 +282,7 @@ namespace XgaCSharp.BELLATIXClasses
                     success = (cmd.ExecuteNonQuery() > 0);
 
                     //Refresh the Equipment
-                    if (success == true)
+                    if (success)
                     {
                         this.CacheEquipment();
                     }
@@ -333,7 +333,7 @@ namespace XgaCSharp.BELLATIXClasses
                     success = (deleteCommand.ExecuteNonQuery() > 0);
 
                     //Refresh the Equipment
-                    if (success == true)
+                    if (success)
                     {
                         this.CacheEquipment();
                     }
@@ -503,7 +503,7 @@ namespace XgaCSharp.BELLATIXClasses
             if (currentEquipment != null)
             {
                 // If the equipment type exists
-                if (EquipmentTypes.ContainsKey(currentEquipment.Type) == true)
+                if (EquipmentTypes.ContainsKey(currentEquipment.Type))
                 {
                     return EquipmentTypes[currentEquipment.Type];
                 }
@@ -641,7 +641,7 @@ namespace XgaCSharp.BELLATIXClasses
                 success = (cmd.ExecuteNonQuery() > 0);
 
                 //Refresh the dictionary
-                if (success == true)
+                if (success)
                 {
                     this.CacheEquipmentTypes();
                 }
@@ -694,7 +694,7 @@ namespace XgaCSharp.BELLATIXClasses
                     success = (cmd.ExecuteNonQuery() > 0);
 
                     //Refresh the dictionary
-                    if (success == true)
+                    if (success)
                     {
                         this.CacheEquipmentTypes();
                     }
@@ -737,7 +737,7 @@ namespace XgaCSharp.BELLATIXClasses
                     success = (deleteCommand.ExecuteNonQuery() > 0);
 
                     //Refresh the dictionary
-                    if (success == true)
+                    if (success)
                     {
                         this.CacheEquipmentTypes();
                     }
@@ -1127,7 +1127,7 @@ namespace XgaCSharp.BELLATIXClasses
                 {
                     currentOperatorID = Reader.GetInt32(3);
 
-                    if (this.Operators.ContainsKey(currentOperatorID) == true)
+                    if (this.Operators.ContainsKey(currentOperatorID))
                     {
                         test.Operator = this.Operators[currentOperatorID].strUserName;
                     }
@@ -1140,12 +1140,12 @@ namespace XgaCSharp.BELLATIXClasses
 
                     //See if a equipment and then a equipment type with that 
                     //id exist
-                    if (this.Equipment.ContainsKey(currentEquipmentID) == true)
+                    if (this.Equipment.ContainsKey(currentEquipmentID))
                     {
                         Equipment currentEquipment = this.Equipment[currentEquipmentID];
                         test.EquipmentName = currentEquipment.Name;
 
-                        if (this.EquipmentTypes.ContainsKey(currentEquipment.Type) == true)
+                        if (this.EquipmentTypes.ContainsKey(currentEquipment.Type))
                         {
                             test.EquipmentType = this.EquipmentTypes[currentEquipment.Type].Description;
                         }
@@ -1487,7 +1487,7 @@ namespace XgaCSharp.BELLATIXClasses
 
             //We return true if the operator doesn't exist
             //since the end goal of deleting is to make sure the operator no longer persists
-            if (Operators.ContainsKey(OperatorID) == true)
+            if (Operators.ContainsKey(OperatorID))
             {
                 //Only run if we have the Operator item
                 string deleteSql = "DELETE FROM TUsers WHERE id = @id";
@@ -1503,7 +1503,7 @@ namespace XgaCSharp.BELLATIXClasses
                     success = (deleteCommand.ExecuteNonQuery() > 0);
 
                     //Refresh the dictionary
-                    if (success == true)
+                    if (success)
                     {
                         this.CacheOperators();
                     }
@@ -1559,7 +1559,7 @@ namespace XgaCSharp.BELLATIXClasses
                 success = (cmd.ExecuteNonQuery() > 0);
 
                 //Refresh our dictionary
-                if (success == true)
+                if (success)
                 {
                     this.CacheOperators();
                 }
@@ -1611,7 +1611,7 @@ namespace XgaCSharp.BELLATIXClasses
                     success = (cmd.ExecuteNonQuery() > 0);
 
                     //Refresh the dictionary
-                    if (success == true)
+                    if (success)
                     {
                         this.CacheOperators();
                     }
@@ -1714,7 +1714,7 @@ namespace XgaCSharp.BELLATIXClasses
 
 
             //Keep the file if it already exists, unless it is to be overwritten
-            if ((File.Exists(_bellatixDB) == true))
+            if (File.Exists(_bellatixDB))
             {
                 if (Overwrite == false)
                 {

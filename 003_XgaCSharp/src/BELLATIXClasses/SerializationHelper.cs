@@ -93,7 +93,7 @@ namespace XgaCSharp.BELLATIXClasses
         {
             // A missing file yields an empty string rather than an exception.
             string XMLdata = string.Empty;
-            if (File.Exists(file) == true)
+            if (File.Exists(file))
             {
                 StreamReader sr = File.OpenText(file);
                 XMLdata = sr.ReadToEnd();

@@ -43,7 +43,7 @@ namespace XgaCSharp.DataTransfers
             get
             {
                 // Need to get unique path for this device
-                if (string.IsNullOrEmpty(SDS_SN) == true)
+                if (string.IsNullOrEmpty(SDS_SN))
                 {
                     // The warning is shown, but the path is still returned, with an empty
                     // serial-number folder.

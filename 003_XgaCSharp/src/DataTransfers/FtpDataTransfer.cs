@@ -80,7 +80,7 @@ namespace XgaCSharp.DataTransfers
             try
             {
                 Boolean transferSuccess = ftp.Download(remoteFile, localDestination, overwrite);
-                if (transferSuccess == true)
+                if (transferSuccess)
                     transferInfo.TransferSuccessful = true;
                 else
                     transferInfo.TransferSuccessful = false;
@@ -98,7 +98,7 @@ namespace XgaCSharp.DataTransfers
             string remoteDestination = remoteFolder;
             TransferInfo transferInfo = new TransferInfo();
             // overwrite is ignored here, and exceptions from ftp.Upload are not caught.
-            if (ftp.Upload(localFile, remoteDestination ) == true)
+            if (ftp.Upload(localFile, remoteDestination ))
                 transferInfo.TransferSuccessful = true;
             else
                 transferInfo.TransferSuccessful = false;

@@ -21,7 +21,7 @@ namespace XgaCSharp.DataTransfers
 
         protected override void Disconnect()
         {
-            if(rapi != null && rapi.Connected == true)
+            if(rapi != null && rapi.Connected)
             {
                 rapi.Disconnect();
             }
@@ -30,7 +30,7 @@ namespace XgaCSharp.DataTransfers
         protected override FileByteInfo GetNumBytesInRemoteFile(string file)
         {
             FileByteInfo result = new FileByteInfo();
-            if (rapi.DeviceFileExists(file) == true)
+            if (rapi.DeviceFileExists(file))
             {
                 result.FilePresent = true;
                 result.BytesInFile = rapi.GetDeviceFileSize(file);
@@ -67,7 +67,7 @@ namespace XgaCSharp.DataTransfers
 
         protected override bool CheckDevicePresent()
         {
-            if (rapi.DevicePresent == true)
+            if (rapi.DevicePresent)
             {
                 return true;
             }

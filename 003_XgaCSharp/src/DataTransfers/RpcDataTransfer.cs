@@ -120,7 +120,7 @@ namespace XgaCSharp.DataTransfers
 
             bool success = rpc.StreamDownload(remoteFile, localDestination);
 
-            if (success == true)
+            if (success)
                 result.TransferSuccessful = true;
             else
                 result.TransferSuccessful = false;
@@ -135,7 +135,7 @@ namespace XgaCSharp.DataTransfers
 
             bool success = rpc.StreamUpload(localFile, remoteFolder);
 
-            if(success == true)
+            if(success)
                 result.TransferSuccessful = true;
             else
                 result.TransferSuccessful = false;

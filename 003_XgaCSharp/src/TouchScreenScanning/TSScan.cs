@@ -72,7 +72,7 @@ namespace XgaCSharp.TouchScreenScanning
                 foreach (ManagementObject manObject in manCollection)
                 {
                     // Only the first address of each enabled adapter is taken.
-                    if ((bool)manObject["IPEnabled"] == true)
+                    if ((bool)manObject["IPEnabled"])
                     {
                         string[] addresses = (string[])manObject["IPAddress"];
                         ipAddresses.Add(addresses[0]);
