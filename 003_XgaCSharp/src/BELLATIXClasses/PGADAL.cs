@@ -888,9 +888,7 @@ namespace XgaCSharp.BELLATIXClasses
             {
                 Sorter<Test> sorter = new Sorter<Test>();
                 //Set our sorting method
-                TestSort sortType = Sort;
-
-                switch (sortType)
+                switch (Sort)
                 {
                     case TestSort.StartTimeAscending:
                         sorter.SortString = "Start";
@@ -1117,8 +1115,7 @@ namespace XgaCSharp.BELLATIXClasses
                 if ((Reader.IsDBNull(2) == false))
                 {
                     //We read in from UTC so we convert to local
-                    DateTime EndTime = Reader.GetDateTime(2);
-                    test.End = this.ConvertToLocal(EndTime);
+                    test.End = this.ConvertToLocal(Reader.GetDateTime(2));
                 }
 
                 //Now we read in our cached ids. If the cached id doesn't exist 

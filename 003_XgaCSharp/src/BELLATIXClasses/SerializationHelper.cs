@@ -69,8 +69,6 @@ namespace XgaCSharp.BELLATIXClasses
             xml = sb.ToString();
             //Close xml text stream
             s.Close();
-            s = null;
-            sb = null;
             //Return finished results
             return xml;
         }

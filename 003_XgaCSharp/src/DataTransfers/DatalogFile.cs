@@ -143,10 +143,10 @@ namespace XgaCSharp.DataTransfers
                 filenameDate = filenameDate + 1000;
             }
 
-            thedate = DateAndTime.DateAdd(DateInterval.Day, (double)(filenameDate - logyearDateValue), logyearDate);
+            thedate = DateAndTime.DateAdd(DateInterval.Day, filenameDate - logyearDateValue, logyearDate);
             // The character right after "datalog" is the hour letter, with 'a' meaning hour 0.
             int hour = Strings.Asc(filename.Substring(7, 1)) - 97;
-            thedate = DateAndTime.DateAdd(DateInterval.Hour, (double)hour, thedate);
+            thedate = DateAndTime.DateAdd(DateInterval.Hour, hour, thedate);
 
             return thedate;
         }
@@ -160,9 +160,7 @@ namespace XgaCSharp.DataTransfers
             // Throws if obj is not a DatalogFile. File names play no part in the comparison.
             DatalogFile rhs = (DatalogFile)obj;
 
-            DateTime dt = rhs.logDateTime;
-
-            return i_dateTime.CompareTo(dt);
+            return i_dateTime.CompareTo(rhs.logDateTime);
         }
     }
 }

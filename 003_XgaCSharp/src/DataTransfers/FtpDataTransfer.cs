@@ -28,7 +28,7 @@ namespace XgaCSharp.DataTransfers
             FTPdirectory directory = ftp.ListDirectoryDetail(remoteDirectory);
             FTPdirectory fileinfo = directory.GetFiles("");
             // The predicate accepts every entry, so all files from the listing are kept.
-            List<FTPfileInfo> ftpList = (List<FTPfileInfo>)(fileinfo.FindAll( FTPfileExists));
+            List<FTPfileInfo> ftpList = fileinfo.FindAll(FTPfileExists);
             foreach (FTPfileInfo ftpFileInfo in ftpList)
             {
                 fileList.Add(new FileName(ftpFileInfo.FullName));
@@ -95,10 +95,9 @@ namespace XgaCSharp.DataTransfers
 
         protected override TransferInfo UploadFile(string localFile, string remoteFolder, bool overwrite)
         {
-            string remoteDestination = remoteFolder;
             TransferInfo transferInfo = new TransferInfo();
             // overwrite is ignored here, and exceptions from ftp.Upload are not caught.
-            if (ftp.Upload(localFile, remoteDestination ))
+            if (ftp.Upload(localFile, remoteFolder))
                 transferInfo.TransferSuccessful = true;
             else
                 transferInfo.TransferSuccessful = false;

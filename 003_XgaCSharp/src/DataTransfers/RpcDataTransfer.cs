@@ -96,8 +96,7 @@ namespace XgaCSharp.DataTransfers
 
         protected override bool CheckUploadDirectoryExists(string destinationFolder)
         {
-            bool returnValue = (bool)rpc.RPC(typeof(bool), "CheckDirectoryExists", destinationFolder);
-            return returnValue;
+            return (bool)rpc.RPC(typeof(bool), "CheckDirectoryExists", destinationFolder);
         }
 
         protected override bool TryConnection()

@@ -27,11 +27,9 @@ namespace XgaCSharp.SSIData
 
         public static string Filename(DateTime dt, int hr)
         {
-            string hh;
             string daily_file;
             daily_file = DailyFile.Filename(dt);
-            hh = ("DATALOG" + HourLetter(hr) + "." + daily_file.Substring(daily_file.IndexOf(".") + 1, 3));
-            return hh;
+            return ("DATALOG" + HourLetter(hr) + "." + daily_file.Substring(daily_file.IndexOf(".") + 1, 3));
         }
 
         public static DateTime FileDateWithTime(string filename)
@@ -80,8 +78,7 @@ namespace XgaCSharp.SSIData
         public static string HourLetter(int hour)
         {
             Encoding ascii = Encoding.ASCII;
-            byte[] a = new byte[1];
-            a = ascii.GetBytes("A");
+            byte[] a = ascii.GetBytes("A");
             a[0] += Convert.ToByte(hour);
             return ascii.GetString(a, 0, 1);
         }

@@ -72,8 +72,7 @@ namespace XgaCSharp.TouchScreenScanning
         private TouchscreenInfo ReadFile(string localFileName)
         {
             string fileContents = SerializationHelper.ReadAllText(localFileName);
-            TouchscreenInfo readInfo = (TouchscreenInfo)SerializationHelper.DeSerialize(typeof(TouchscreenInfo), fileContents);
-            return readInfo;
+            return (TouchscreenInfo)SerializationHelper.DeSerialize(typeof(TouchscreenInfo), fileContents);
         }
     }
 }

@@ -131,7 +131,7 @@ namespace XgaCSharp.TouchScreenScanning
             byte[] sendbuf = Encoding.ASCII.GetBytes("\0Request RCM ID from");
             // SendTo and the ReceiveFrom calls below share ep, so ReceiveFrom overwrites it with
             // each responder's address.
-            EndPoint ep = (EndPoint)new IPEndPoint(broadcast, 9999);
+            EndPoint ep = new IPEndPoint(broadcast, 9999);
             s.SendTo(sendbuf, ep);
             // DateTime ticks are 100 ns each, so the loop bound of timeout * 10000 equals the
             // timeout in milliseconds; 2000 ms is 20,000,000 ticks.

@@ -38,8 +38,7 @@ namespace XgaCSharp.TouchScreenScanning
         {
             // Fields are taken by position in the '+'-separated reply, and missing trailing fields
             // keep their defaults.
-            string line = RCMInfo;
-            string[] pieces = line.Split(new char[] { '+' });
+            string[] pieces = RCMInfo.Split(new char[] { '+' });
             // TS + bellatixRev + ip + MAC + Model + revision + SN + basePath
             if (pieces.GetUpperBound(0) > 0)
                 BELLATIXRevision = pieces[1].TrimEnd(new char[] { '\0' });
