@@ -382,13 +382,13 @@ namespace XgaCSharp.DataTransfers
         private Boolean CheckUploadFilesPresent()
         {
             //Check to make sure files exist in the filesToMove list
-            foreach (String _filestomove in _filesToMove)
+            foreach (String localFile in _filesToMove)
             {
-                if (File.Exists(_filestomove) == false)
+                if (File.Exists(localFile) == false)
                 {
-                    throw new Exception(_filestomove + "file does not exist");
+                    throw new Exception(localFile + "file does not exist");
                 }
-                FileInfo fileInfo = new FileInfo(_filestomove);
+                FileInfo fileInfo = new FileInfo(localFile);
                 // The upload total is not reset, so it grows across repeated uploads.
                 _bytesToTransfer += fileInfo.Length;
             }
