@@ -466,7 +466,7 @@ namespace XgaCSharp.BRASATECData
             short firstValue;
             short n;
             bool is_set;
-            short o;
+            short absfirst;
             byte[] ChanBitmap = new byte[16];
             byte[] BitMap = new byte[(MAXCHANS + 1)];
             byte[,] valcnt = new byte[(MAXCHANS + 1), 81];
@@ -711,8 +711,8 @@ namespace XgaCSharp.BRASATECData
                                     if ((tmp == 0 && j == 16))
                                     {
                                         absdiff = (short)(Math.Abs((cnt - firstValue)));
-                                        o = Math.Abs(firstValue);
-                                        if (absdiff < absdiff + 10 * o / 100 && absdiff > o - 10 * absdiff / 100)
+                                        absfirst = Math.Abs(firstValue);
+                                        if (absdiff < absdiff + 10 * absfirst / 100 && absdiff > absfirst - 10 * absdiff / 100)
                                         {
                                             cnt = (short)(cnt - firstValue);
                                             firstValue = 0;
