@@ -69,8 +69,6 @@ namespace XgaCSharp.BELLATIXClasses
             xml = sb.ToString();
             //Close xml text stream
             s.Close();
-            s = null;
-            sb = null;
             //Return finished results
             return xml;
         }
@@ -93,7 +91,7 @@ namespace XgaCSharp.BELLATIXClasses
         {
             // A missing file yields an empty string rather than an exception.
             string XMLdata = string.Empty;
-            if (File.Exists(file) == true)
+            if (File.Exists(file))
             {
                 StreamReader sr = File.OpenText(file);
                 XMLdata = sr.ReadToEnd();

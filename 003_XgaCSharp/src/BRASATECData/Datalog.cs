@@ -37,18 +37,13 @@ namespace XgaCSharp.BRASATECData
         /// Marker for a missing value. Every hour buffer is filled with it before reading, so any
         /// slot a file does not supply keeps it.
         /// </summary>
-        private const short X8080 = unchecked(((short)(0 - ((1 << 15) - 128))));
-        private const short _8080 = unchecked(((short)(0 - ((1 << 15) - 128))));
+        private const short X8080 = unchecked((short)0x8080);
         private const int MAXCHANS = 128;
         /// <summary>
         /// Upper bound on slotmap entries scanned: 80 parameters for each of 128 channels, 10240 in
         /// all.
         /// </summary>
-        private const int MAXSLOTS = (NPARMS * 128);
-
-        static Datalog()
-        {
-        }
+        private const int MAXSLOTS = (NPARMS * MAXCHANS);
 
         /// <summary>
         /// Returns one shared instance and repoints both paths on every call, so a second caller
@@ -372,7 +367,7 @@ namespace XgaCSharp.BRASATECData
                     {
                         // Unrequested channels are passed over by adding 160 bytes for each logged
                         // one skipped since the last requested channel.
-                        hfile.Position = hfile.Position + 160*blanks;
+                        hfile.Position = hfile.Position + NBYTES*blanks;
                         blanks = 0;
                         lastbyte = 16;
                         lastbit = 16;
@@ -397,7 +392,7 @@ namespace XgaCSharp.BRASATECData
                             // did not resolve to it.
                             if ((bmpn != lastbyte) || (bmpi != lastbit))
                             {
-                                hfile.Position = hfile.Position + 160;
+                                hfile.Position = hfile.Position + NBYTES;
                             }
                             if ((bmpn == lastbyte) && (bmpi == lastbit)) //Which is where we need to be.
                             {
@@ -456,7 +451,7 @@ namespace XgaCSharp.BRASATECData
             short i;
             short j;
             short k;
-            short startminute;
+            short minuteCount;
             short lastbyte;
             short lastbit;
             short mos;
@@ -466,12 +461,12 @@ namespace XgaCSharp.BRASATECData
             short cnt3;
             short cnt4;
             short tmp;
-            short tryy;
+            short slotIndex;
             short absdiff;
-            short idx;
+            short firstValue;
             short n;
             bool is_set;
-            short o;
+            short absfirst;
             byte[] ChanBitmap = new byte[16];
             byte[] BitMap = new byte[(MAXCHANS + 1)];
             byte[,] valcnt = new byte[(MAXCHANS + 1), 81];
@@ -495,9 +490,9 @@ namespace XgaCSharp.BRASATECData
             {
                 return 0;
             }
-            // Despite its name, this holds the number of minutes in the hour. For example,
-            // firstmin 0 and lastmin 59 give 60.
-            startminute = (short)(lastmin - firstmin + 1);
+            // The number of minutes in the hour. For example, firstmin 0 and lastmin 59 give
+            // 60.
+            minuteCount = (short)(lastmin - firstmin + 1);
             hdcnt = 0;
             tmp = 0;
             for (i = 0; i < MAXSLOTS; i++)
@@ -591,7 +586,7 @@ namespace XgaCSharp.BRASATECData
                             continue;
                         }
                         cnt4++;
-                        idx = getbits(cnt4, ref cfile, 1);
+                        firstValue = getbits(cnt4, ref cfile, 1);
                         mode = getbits(2, ref cfile, 2);
                         if (mode == 0)
                         {
@@ -607,7 +602,7 @@ namespace XgaCSharp.BRASATECData
                             j = getbits(4, ref cfile, 2);
                             j = ((j == 0) ? (short)16 : j);
                             // Mode 3 skips StepCount*j bits without decoding them.
-                            getbits((short)(StepCount(startminute, BitMap[i]) * j), ref cfile, 3);
+                            getbits((short)(StepCount(minuteCount, BitMap[i]) * j), ref cfile, 3);
                         }
                     }
                     continue;
@@ -615,7 +610,7 @@ namespace XgaCSharp.BRASATECData
 
                 for (k = 0; k < mos; k++)     //MOS (128 for a standard xga)
                 {
-                    tryy = -1;
+                    slotIndex = -1;
                     cnt = (short)(((i + 1)) * 256 + k);
                     for (count = 0; count < MAXSLOTS; count++)
                     {
@@ -626,7 +621,7 @@ namespace XgaCSharp.BRASATECData
                         //{Only fill in the requested data}
                         if (cnt == slmap[count])
                         {
-                            tryy = count;
+                            slotIndex = count;
                             break;
                         }
                     }
@@ -639,13 +634,13 @@ namespace XgaCSharp.BRASATECData
                         cnt++;
                         // The first value is signed and cnt+1 bits wide, where cnt is the stored
                         // nibble.
-                        idx = getbits(cnt, ref cfile, 1);
+                        firstValue = getbits(cnt, ref cfile, 1);
                         n = (short)(min + BitMap[i]);
-                        if (tryy >= 0)
+                        if (slotIndex >= 0)
                         {
                             for (; (min < n); min++)
                             {
-                                SetValue(data, min * slotcnt + tryy, idx);
+                                SetValue(data, min * slotcnt + slotIndex, firstValue);
                             }
                         }
                         // Encodings: 0 stores run-length pairs of a 16-bit value and a 6-bit end
@@ -656,11 +651,11 @@ namespace XgaCSharp.BRASATECData
                         {
                             case 0: //Getting the number of same values in a row from channel file
                                 tmp = getbits(6, ref cfile, 2);
-                                if (tryy >= 0)
+                                if (slotIndex >= 0)
                                 {
                                     for (; (min < tmp); min++)
                                     {
-                                        SetValue(data, min * slotcnt + tryy, idx);
+                                        SetValue(data, min * slotcnt + slotIndex, firstValue);
                                     }
                                 }
                                 else
@@ -671,11 +666,11 @@ namespace XgaCSharp.BRASATECData
                                 {
                                     cnt = getbits(16, ref cfile, 1);
                                     tmp = (short)(tmp + getbits(6, ref cfile, 2));
-                                    if (tryy >= 0)
+                                    if (slotIndex >= 0)
                                     {
                                         for (; (min < tmp); min++)
                                         {
-                                            SetValue(data, min * slotcnt + tryy, cnt);
+                                            SetValue(data, min * slotcnt + slotIndex, cnt);
                                         }
                                     }
                                     else
@@ -690,17 +685,17 @@ namespace XgaCSharp.BRASATECData
                                 // A width field of 0 means 16 bits.
                                 j = (short)((j == 0) ? 16 : j);
                                 tmp = 0;
-                                cnt = idx;
-                                for (; (tmp < StepCount(startminute, BitMap[i])); tmp++)
+                                cnt = firstValue;
+                                for (; (tmp < StepCount(minuteCount, BitMap[i])); tmp++)
                                 {
                                     cnt += getbits(j, ref cfile, 1);
-                                    if (tryy >= 0)
+                                    if (slotIndex >= 0)
                                     {
                                         //this will fill in the correct bits of data
                                         n = (short)(min + BitMap[i]);
                                         for (; (min < n); min++)
                                         {
-                                            SetValue(data, min * slotcnt + tryy, cnt);
+                                            SetValue(data, min * slotcnt + slotIndex, cnt);
                                         }
                                     }
                                 }
@@ -710,25 +705,25 @@ namespace XgaCSharp.BRASATECData
                                 j = getbits(4, ref cfile, 2);
                                 j = (short)((j == 0) ? 16 : j);
                                 tmp = 0;
-                                for (; (tmp < StepCount(startminute, BitMap[i])); tmp++)
+                                for (; (tmp < StepCount(minuteCount, BitMap[i])); tmp++)
                                 {
-                                    cnt = (short)(idx + getbits(j, ref cfile, 1));
-                                    if ((tmp == (short)0 && j == (short)16))
+                                    cnt = (short)(firstValue + getbits(j, ref cfile, 1));
+                                    if ((tmp == 0 && j == 16))
                                     {
-                                        absdiff = (short)(Math.Abs((cnt - idx)));
-                                        o = Math.Abs(idx);
-                                        if (absdiff < absdiff + 10 * o / 100 && absdiff > o - 10 * absdiff / 100)
+                                        absdiff = (short)(Math.Abs((cnt - firstValue)));
+                                        absfirst = Math.Abs(firstValue);
+                                        if (absdiff < absdiff + 10 * absfirst / 100 && absdiff > absfirst - 10 * absdiff / 100)
                                         {
-                                            cnt = (short)(cnt - idx);
-                                            idx = 0;
+                                            cnt = (short)(cnt - firstValue);
+                                            firstValue = 0;
                                         }
                                     }
-                                    if (tryy >= 0)
+                                    if (slotIndex >= 0)
                                     {
                                         n = (short)(min + BitMap[i]);
                                         for (; (min < n); min++)
                                         {
-                                            SetValue(data, min * slotcnt + tryy, cnt);
+                                            SetValue(data, min * slotcnt + slotIndex, cnt);
                                         }
                                     }
                                 }
@@ -737,15 +732,15 @@ namespace XgaCSharp.BRASATECData
                         j = getbits(4, ref cfile, 2);
                         j = (short)((j == 0) ? 16 : j);
                         tmp = 0;
-                        for (; (tmp < StepCount(startminute, BitMap[i])); tmp++)
+                        for (; (tmp < StepCount(minuteCount, BitMap[i])); tmp++)
                         {
                             cnt = getbits(j, ref cfile, 1);
-                            if (tryy >= 0)
+                            if (slotIndex >= 0)
                             {
                                 n = (short)(min + BitMap[i]);
                                 for (; (min < n); min++)
                                 {
-                                    SetValue(data, min * slotcnt + tryy, cnt);
+                                    SetValue(data, min * slotcnt + slotIndex, cnt);
                                 }
                             }
                         }
@@ -959,9 +954,7 @@ namespace XgaCSharp.BRASATECData
 
         private int HourOffsetToInt(byte[] data, int offset)
         {
-            int val = 0;
-            val = (Convert.ToInt32(data[offset]) * 65536) + (Convert.ToInt32(data[offset + 1]) * 256) + (Convert.ToInt32(data[offset + 2]));
-            return val;
+            return (Convert.ToInt32(data[offset]) * 65536) + (Convert.ToInt32(data[offset + 1]) * 256) + (Convert.ToInt32(data[offset + 2]));
         }
 
         private short makeword(byte b1, byte b2)
@@ -984,9 +977,9 @@ namespace XgaCSharp.BRASATECData
         /// Number of stored steps after the first value. For example, 60 minutes at 5 minutes per
         /// value gives (60-1)/5 = 11. A step of 0 yields 0 so there is no division by zero.
         /// </summary>
-        private static int StepCount(short startminute, byte minutesPerValue)
+        private static int StepCount(short minuteCount, byte minutesPerValue)
         {
-            return (minutesPerValue == 0) ? 0 : (startminute - 1) / minutesPerValue;
+            return (minutesPerValue == 0) ? 0 : (minuteCount - 1) / minutesPerValue;
         }
 
         /// <summary>
@@ -1133,8 +1126,7 @@ namespace XgaCSharp.BRASATECData
 
         private string AmericanTime(DateTime dt)
         {
-            int hour = dt.Hour;
-            return ((hour).ToString("00") + ":" + (dt.Minute).ToString("00"));
+            return ((dt.Hour).ToString("00") + ":" + (dt.Minute).ToString("00"));
         }
 
 
@@ -1148,7 +1140,7 @@ namespace XgaCSharp.BRASATECData
 
             public static DateTime ToSystem(DateTime UserDateTime)
             {
-                if (UTC == true)
+                if (UTC)
                 {
                     return UserDateTime.ToUniversalTime();
                 }
@@ -1160,7 +1152,7 @@ namespace XgaCSharp.BRASATECData
 
             public static DateTime ToUser(DateTime SystemDateTime)
             {
-                if (UTC == true)
+                if (UTC)
                 {
                     return SystemDateTime.ToLocalTime();
                 }

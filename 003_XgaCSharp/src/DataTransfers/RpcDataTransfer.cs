@@ -96,8 +96,7 @@ namespace XgaCSharp.DataTransfers
 
         protected override bool CheckUploadDirectoryExists(string destinationFolder)
         {
-            bool returnValue = (bool)rpc.RPC(typeof(bool), "CheckDirectoryExists", destinationFolder);
-            return returnValue;
+            return (bool)rpc.RPC(typeof(bool), "CheckDirectoryExists", destinationFolder);
         }
 
         protected override bool TryConnection()
@@ -120,7 +119,7 @@ namespace XgaCSharp.DataTransfers
 
             bool success = rpc.StreamDownload(remoteFile, localDestination);
 
-            if (success == true)
+            if (success)
                 result.TransferSuccessful = true;
             else
                 result.TransferSuccessful = false;
@@ -135,7 +134,7 @@ namespace XgaCSharp.DataTransfers
 
             bool success = rpc.StreamUpload(localFile, remoteFolder);
 
-            if(success == true)
+            if(success)
                 result.TransferSuccessful = true;
             else
                 result.TransferSuccessful = false;
