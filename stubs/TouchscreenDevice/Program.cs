@@ -17,6 +17,7 @@ namespace TouchscreenDevice
     {
         const int Hours = 4;
         const int Parameters = 80;
+        const short Missing = -32640;   // 0x8080, the readers' mark for a value not logged
 
         static void Main(string[] args)
         {
@@ -39,8 +40,9 @@ namespace TouchscreenDevice
         /// <summary>
         /// One hourly file as Datalog reads it: a word per channel (non-zero when logged) from byte 0,
         /// the header record count at byte 256 and the channel count at 258, then from record
-        /// hr - 1 one record per minute holding 80 words for each channel. Only channel 1 is logged,
-        /// and only the minutes up to now are written. Times and names are in UTC.
+        /// hr - 1 one record per minute holding 80 words for each channel. Only channel 1 is logged.
+        /// The file holds the whole hour: the minutes after now hold the missing-value mark 0x8080 in
+        /// every word, as stubs/analyzer_gen.py writes them. Times and names are in UTC.
         /// </summary>
         static void WriteHour(string logDir, DateTime hour, DateTime now)
         {
@@ -48,15 +50,15 @@ namespace TouchscreenDevice
             int record = Parameters * 2;
             int headerRecords = 1 + (260 + record - 1) / record;
             int minutes = Math.Min(60, (int)(now - start).TotalMinutes + 1);
-            byte[] file = new byte[record * (headerRecords - 1 + minutes)];
+            byte[] file = new byte[record * (headerRecords - 1 + 60)];
             file[0] = 1;
             file[256] = (byte)headerRecords;
             file[258] = 1;
-            for (int m = 0; m < minutes; m++)
+            for (int m = 0; m < 60; m++)
             {
                 for (int p = 0; p < Parameters; p++)
                 {
-                    short value = Signal(p, start.AddMinutes(m));
+                    short value = m < minutes ? Signal(p, start.AddMinutes(m)) : Missing;
                     int at = record * (headerRecords - 1 + m) + p * 2;
                     file[at] = (byte)(value & 255);
                     file[at + 1] = (byte)((value >> 8) & 255);
